@@ -1,0 +1,7 @@
+namespace Cyrerio.Application.Module
+{
+    public enum GoogleEventCategory
+    {
+        MemoManagement, PrinterUsage, MemoEdit, AppUsability, FWUsability, FontEdit, TestCategory, Exception
+    }
+}
