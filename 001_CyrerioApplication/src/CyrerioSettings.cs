@@ -1,12 +1,7 @@
-using Cyrerio.Application.Common;
 using Cyrerio.Application.Event;
 using Cyrerio.Application.Properties;
-using Cyrerio.Application.Uploader;
 using Cyrerio.Application.View;
-using Cyrerio.Printer;
 using Cyrerio.Usb;
-using Cyrerio.Usb.Device;
-using Cyrerio.Usb.Device.Hp;
 using System;
 using System.Diagnostics;
 using System.IO;

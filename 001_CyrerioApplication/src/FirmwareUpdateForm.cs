@@ -652,7 +652,7 @@ namespace Cyrerio.Application
             this.Button.Size = new System.Drawing.Size(180, 35);
             this.Button.TabIndex = 3;
             this.Button.Text = "Download & Update";
-            this.Button.UseMcyrerio = false;
+            this.Button.UseMnemonic = false;
             this.Button.UseVisualStyleBackColor = false;
             this.Button.Click += new System.EventHandler(this.Button_Click);
             // 

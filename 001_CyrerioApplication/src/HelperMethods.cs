@@ -72,8 +72,8 @@ namespace Cyrerio.Application
 
             // Half of the paper's dot count divided by the screen pixel size; for example 576 dots
             // over a 288 px page gives 576 / 2 / 288 = 1.0.
-            float x = PrinterManager.PaperDots[paperNumber].Width / 2.0f / paperType.PixelSize.Width;
-            float y = PrinterManager.PaperDots[paperNumber].Height / 2.0f / paperType.PixelSize.Height;
+            float x = PrinterManager.PaperDots[paperNumber].Width / 2.0f / paperType.PixelSize.X;
+            float y = PrinterManager.PaperDots[paperNumber].Height / 2.0f / paperType.PixelSize.Y;
 
             return (x, y);
         }
@@ -227,8 +227,8 @@ namespace Cyrerio.Application
                                 (layer as ImageLayerModel).Location.Y
                             ),
                             new SizeF(
-                                (layer as ImageLayerModel).Size.Width,
-                                (layer as ImageLayerModel).Size.Height
+                                (layer as ImageLayerModel).Size.X,
+                                (layer as ImageLayerModel).Size.Y
                             )
                         );
 

@@ -44,7 +44,7 @@ namespace Cyrerio.Application
                 printerName = value;
                 if (isSavedPrinterName)
                 {
-                    App.ConfigManager.SetValue<string>("PrinterName", value);
+                    App.ConfigManager.SetValue("PrinterName", value);
                     Properties.Settings.Default.PrinterName = value;
                     Properties.Settings.Default.Save();
                     PrinterNameChanged?.Invoke(this, new PrinterNameChangedArgs(value, PrinterKind));
@@ -93,7 +93,7 @@ namespace Cyrerio.Application
 
                 if (isSavedPrinterName)
                 {
-                    App.ConfigManager.SetValue<string>("PrinterKinds", value.ToString());
+                    App.ConfigManager.SetValue("PrinterKinds", value.ToString());
                     Properties.Settings.Default.PrinterKinds = value.ToString();
                     Properties.Settings.Default.Save();
                 }

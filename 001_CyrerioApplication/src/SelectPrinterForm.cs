@@ -258,7 +258,7 @@ namespace Cyrerio.Application
             this.PrinterListView.Size = new Size(255, 100);
             this.PrinterListView.TabIndex = 3;
             this.PrinterListView.UseCompatibleStateImageBehavior = false;
-            this.PrinterListView.View = View.List;
+            this.PrinterListView.View = System.Windows.Forms.View.List;
             this.PrinterListView.SelectedIndexChanged += new EventHandler(this.PrinterListView_SelectedIndexChanged);
             // 
             // ConfirmButton

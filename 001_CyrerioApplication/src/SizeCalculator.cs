@@ -23,7 +23,7 @@ namespace Cyrerio.Application {
         /// (10,10) gives 430x330.
         /// </summary>
         public (int width, int height) GetViewSize() {
-            return (CurrentPaper.PixelSize.width + margins.paperMargin.width + margins.viewMargin.width, CurrentPaper.PixelSize.height + margins.paperMargin.height + margins.viewMargin.height);
+            return (CurrentPaper.PixelSize.X + margins.paperMargin.width + margins.viewMargin.width, CurrentPaper.PixelSize.Y + margins.paperMargin.height + margins.viewMargin.height);
 
         }
         public (int width, int height) GetViewSize((int width, int height) extra) {
@@ -33,7 +33,7 @@ namespace Cyrerio.Application {
         /// The same paper gives 420x320 here, because viewMargin is left out.
         /// </summary>
         public (int width, int height) GetPaperSize() {
-            return (CurrentPaper.PixelSize.width + margins.paperMargin.width, CurrentPaper.PixelSize.height + margins.paperMargin.height);
+            return (CurrentPaper.PixelSize.X + margins.paperMargin.width, CurrentPaper.PixelSize.Y + margins.paperMargin.height);
         }
 
         public (int width, int height) GetPaperSize((int width, int height) extra) {

@@ -3,7 +3,7 @@ using Cyrerio.Application.Model;
 using Cyrerio.Application.Properties;
 using System;
 using System.Windows.Forms;
-using static Cyrerio.PrinterInformation;
+using static Cyrerio.Application.PrinterInformation;
 
 namespace Cyrerio.Application
 {

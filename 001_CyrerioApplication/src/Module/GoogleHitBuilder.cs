@@ -12,6 +12,20 @@ namespace Cyrerio.Application.Module
     /// </summary>
     static class GoogleHitBuilder
     {
+        /// <summary>
+        /// All parameters of one hit, each Build method run once in order.
+        /// </summary>
+        internal static IDictionary<string, object> Build(GoogleEventHit eventHit)
+        {
+            var parameters = new Dictionary<string, object>();
+            BuildGeneralInfo(parameters);
+            BuildSystemInfo(parameters);
+            BuildAppInfo(parameters);
+            BuildEventInfo(parameters, eventHit);
+            BuildCustomInfo(parameters, null, null);
+            return parameters;
+        }
+
         private static void BuildGeneralInfo(IDictionary<string, object> parameters)
         {
             parameters.Add("v", GoogleTracker.ProtocolVersion);

@@ -212,10 +212,10 @@ namespace Cyrerio.Application.Module
 					switch (propertyValue)
 					{
 						case "Width":
-							imageLayerModel.Size.Width = jsonReader.ReadAsInt32() ?? default;
+							imageLayerModel.Size.X = jsonReader.ReadAsInt32() ?? default;
 							break;
 						case "Height":
-							imageLayerModel.Size.Height = jsonReader.ReadAsInt32() ?? default;
+							imageLayerModel.Size.Y = jsonReader.ReadAsInt32() ?? default;
 							break;
 					}
 				}

@@ -81,10 +81,10 @@ namespace Cyrerio.Application.View
             // The model keeps the position without half the paper margin, so it is added back
             // here. With a margin of 20 and a model x of 100, the control sits at x 110.
             this.Location = new Point(
-                layerModel.Location.x + sizeCalculator.Margins.paperMargin.x / 2, 
-                layerModel.Location.y + sizeCalculator.Margins.paperMargin.y / 2);
+                layerModel.Location.X + sizeCalculator.Margins.paperMargin.width / 2, 
+                layerModel.Location.Y + sizeCalculator.Margins.paperMargin.height / 2);
             this.image = ImageProcessor.ByteToImage(layerModel.ImageByte);
-            this.Size = new Size(layerModel.Size.x, layerModel.Size.y);
+            this.Size = new Size(layerModel.Size.X, layerModel.Size.Y);
 
             // Location and Size are set before this call, so the LocationChanged and Resize
             // handlers are not wired yet. The model is not rewritten, and the handler does not
@@ -199,7 +199,7 @@ namespace Cyrerio.Application.View
         {
             // This reverses the constructor's offset. A control x of 110 with a margin of 20
             // stores 100. The Parent must be a CtrlLayersView whose own Parent is a CyrerioForm.
-            this.layerModel.Location = (this.Location.X - ((CyrerioForm)((CtrlLayersView)this.Parent).Parent).SizeCalculator.Margins.paperMargin.x / 2, this.Location.Y - ((CyrerioForm)((CtrlLayersView)this.Parent).Parent).SizeCalculator.Margins.paperMargin.y / 2);
+            this.layerModel.Location = (this.Location.X - ((CyrerioForm)((CtrlLayersView)this.Parent).Parent).SizeCalculator.Margins.paperMargin.width / 2, this.Location.Y - ((CyrerioForm)((CtrlLayersView)this.Parent).Parent).SizeCalculator.Margins.paperMargin.height / 2);
         }
         /// <summary>
         /// TransparentBackground用。

@@ -1,6 +1,9 @@
-using Cyrerio.AMPV.ViewModel;
+using Cyrerio.AMPV.Utills;
 using Cyrerio.AMPV.Properties;
+using Newtonsoft.Json;
 using System.IO;
+using System.Net.Http;
+using System.Text;
 using System;
 
 namespace Cyrerio.AMPV.Model
@@ -228,6 +231,18 @@ namespace Cyrerio.AMPV.Model
 
 
         public string[] Words;
+
+        public string SerialNumber => Serial;
+
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this);
+        }
+
+        public StringContent ToRequestBody()
+        {
+            return new StringContent(ToJson(), Encoding.UTF8, "application/json");
+        }
     }
 
 }

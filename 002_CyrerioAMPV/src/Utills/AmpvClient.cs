@@ -7,7 +7,7 @@ namespace Cyrerio.AMPV.Utills
 {
     internal sealed class AmpvClient : IDisposable
     {
-        private readonly string BaseUrl = "https://api.printer-service.example";
+        private readonly string BaseUrl = Environment.GetEnvironmentVariable("CYRERIO_AMPV_URL") ?? "https://api.printer-service.example";
 
         private readonly string RequestUrl = "/printer/api/ampv";
 
