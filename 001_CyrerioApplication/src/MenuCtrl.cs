@@ -167,7 +167,7 @@ namespace Cyrerio.Application
             App.ApplicationContext.OpenNew(Form);
         }
 
-        public new void Close()
+        public void Close()
         {
             Form.Close();
         }

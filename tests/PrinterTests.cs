@@ -1,0 +1,176 @@
+using Cyrerio.Application;
+using Cyrerio.Application.Event;
+using Cyrerio.Application.Model;
+using Cyrerio.Application.Module;
+using Cyrerio.Application.ViewModel;
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+namespace Cyrerio.Tests
+{
+    /// <summary>
+    /// Printing on the stand-in queue, the printer list, the firmware update and the app update.
+    /// </summary>
+    public class PrinterTests
+    {
+        private static readonly string PdfFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+
+        public PrinterTests()
+        {
+            TestEnvironment.Start();
+            PrinterManager.SelectedPrinterInfo.PrinterKind = PrinterInformation.PrinterKinds.Cyrerio;
+            PrinterManager.SelectedPrinterInfo.PrinterName = "cyrerio_MIP-001";
+        }
+
+        private static int PdfCount() => Directory.Exists(PdfFolder) ? Directory.GetFiles(PdfFolder, "*.pdf").Length : 0;
+
+        private static object Status(FirmwareUpdateForm form)
+        {
+            return typeof(FirmwareUpdateForm).GetField("updateViewStatus", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        [Fact]
+        public void PrintedMemoReachesTheSelectedQueueWithItsCopies()
+        {
+            int before = PdfCount();
+            using (var form = new CyrerioForm())
+            {
+                form.Show();
+                form.ControlLayersView.TextLayerView.Text = "print me";
+                form.MemoViewModel.PrintCopies = 2;
+                form.MenuCtrl.Print();
+                for (int i = 0; i < 300 && PdfCount() == before; i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    Thread.Sleep(100);
+                }
+                Assert.Equal(2, form.CurrentPaper.CountPrint);
+                form.IsSaved = true;
+            }
+            Assert.True(PdfCount() > before);
+            string job = Process.Start(new ProcessStartInfo("lpstat", "-W completed -o cyrerio_MIP-001") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
+            Assert.Contains("cyrerio_MIP-001", job);
+        }
+
+        [Fact]
+        public void PrinterListKeepsTheModelsWithTheirKind()
+        {
+            var printers = App.PrinterManager.GetPrinterList().ToArray();
+            Assert.Contains(printers, printer => printer.PrinterName == "cyrerio_MIP-001" && printer.PrinterKind == PrinterInformation.PrinterKinds.Cyrerio);
+            Assert.Contains(printers, printer => printer.PrinterName == "cyrerio_MIP-101" && printer.PrinterKind == PrinterInformation.PrinterKinds.CyrerioMini);
+            Assert.DoesNotContain(printers, printer => printer.PrinterName == "office_printer");
+        }
+
+        [Fact]
+        public void ChoosingTheMiniSavesItAndCapsTheCopies()
+        {
+            using (var form = new CyrerioForm())
+            {
+                PrinterManager.SelectedPrinterInfo.PrinterKind = PrinterInformation.PrinterKinds.CyrerioMini;
+                PrinterManager.SelectedPrinterInfo.PrinterName = "cyrerio_MIP-101";
+                Assert.Equal("cyrerio_MIP-101", App.ConfigManager.ConfigData["PrinterName"]);
+                Assert.Equal("CyrerioMini", Cyrerio.Application.Properties.Settings.Default.PrinterKinds);
+                Assert.Equal(5, form.MenuCtrl.TitleCtrl.MaxCopies);
+                Assert.Equal("cyrerio mini (MIP-101)", PrinterManager.SelectedPrinterInfo.PrinterInfo);
+            }
+        }
+
+        [Fact]
+        public void PaperDotsAreEightDotsAMillimetre()
+        {
+            foreach (var paper in PaperModel.DefaultPaperModels)
+            {
+                var dots = PrinterManager.PaperDots[paper.Key];
+                Assert.Equal((int)Math.Round(paper.Value.Width * 25.4 * 8), dots.Width);
+                Assert.Equal((int)Math.Round(paper.Value.Height * 25.4 * 8), dots.Height);
+                var (x, y) = HelperMethods.GetScreenToPaperRatio(paper.Value);
+                Assert.Equal(x, y, 1);
+            }
+        }
+
+        [Fact]
+        public void FirmwareUpdateRunsFromDownloadToTheSuccessPage()
+        {
+            TestEnvironment.ConnectPrinter("IDEA_PRINTER", "MIP-001", "S1", "00:11:22:33:44:55", "1.0.0");
+            TestEnvironment.Serve("YOUR_BUCKET_NAME/firmware/fwVersion.json", Encoding.UTF8.GetBytes("{\"1.2.0\":{\"fileName\":\"fw_1.2.0.bin\",\"enforce\":\"false\",\"targetVersion\":[\"0.9.0\",\"1.0.0\"]}}"));
+            TestEnvironment.Serve("YOUR_BUCKET_NAME/firmware/fw_1.2.0.bin", Encoding.ASCII.GetBytes("1.2.0\nfirmware image"));
+            File.Delete(Path.Combine(CyrerioSettings.TemporaryDirectory, "fw_1.2.0.bin"));
+            try
+            {
+                var viewModel = new FirmwareUpdateViewModel { FirmwareVersion = App.PrinterManager.FirmwareVersion };
+                Assert.True(viewModel.DownloadFirmwareVersionFile());
+                Assert.True(viewModel.IsFirmwareUpdateExist(viewModel.FirmwareVersion));
+                Assert.Equal("1.2.0", viewModel.InstallerVersion);
+
+                bool? finished = null;
+                App.PrinterManager.FirmwareUpdateFinish += (sender, e) => finished = e.Success;
+                using (var form = new FirmwareUpdateForm(viewModel))
+                {
+                    MemoWindowTests.Invoke(form, "Button_Click", form, EventArgs.Empty);
+                    Assert.Equal(FirmwareUpdateViewModel.UpdateViewStatus.SuccessUpdate, Status(form));
+                }
+                Assert.True(finished);
+                Assert.Equal("1.2.0", App.PrinterManager.FirmwareVersion);
+            }
+            finally
+            {
+                TestEnvironment.DisconnectPrinter();
+            }
+        }
+
+        [Fact]
+        public void FirmwareUpdateFailsWithoutPrinterOrDownload()
+        {
+            TestEnvironment.DisconnectPrinter();
+            Assert.Null(App.PrinterManager.FirmwareVersion);
+
+            FirmwareUpdateViewModel.FirmwareFileName = "fw_missing.bin";
+            var viewModel = new FirmwareUpdateViewModel();
+            using (var form = new FirmwareUpdateForm(viewModel))
+            {
+                MemoWindowTests.Invoke(form, "Button_Click", form, EventArgs.Empty);
+                Assert.Equal(FirmwareUpdateViewModel.UpdateViewStatus.FailedDownloadFirmwareFile, Status(form));
+            }
+
+            File.WriteAllText(Path.Combine(CyrerioSettings.TemporaryDirectory, "fw_present.bin"), "2.0.0");
+            FirmwareUpdateViewModel.FirmwareFileName = "fw_present.bin";
+            using (var form = new FirmwareUpdateForm(viewModel))
+            {
+                MemoWindowTests.Invoke(form, "Button_Click", form, EventArgs.Empty);
+                Assert.Equal(FirmwareUpdateViewModel.UpdateViewStatus.FailedUpdate, Status(form));
+            }
+        }
+
+        [Fact]
+        public void FirmwareVersionFileMatchesOnlyListedVersionsAndSafeNames()
+        {
+            string versionFile = Path.Combine(CyrerioSettings.TemporaryDirectory, "fwVersion.json");
+            var viewModel = new FirmwareUpdateViewModel();
+            File.WriteAllText(versionFile, "{\"1.2.0\":{\"fileName\":\"fw.bin\",\"enforce\":\"true\",\"targetVersion\":[\"1.0.0\"]}}");
+            Assert.False(viewModel.IsFirmwareUpdateExist("0.5.0"));
+
+            File.WriteAllText(versionFile, "{\"1.2.0\":{\"fileName\":\"../fw.bin\",\"enforce\":\"true\",\"targetVersion\":[\"1.0.0\"]}}");
+            Assert.False(viewModel.IsFirmwareUpdateExist("1.0.0"));
+            Assert.NotEqual("../fw.bin", FirmwareUpdateViewModel.FirmwareFileName);
+        }
+
+        [Fact]
+        public void AppUpdateComparesTheServedVersionWithTheApp()
+        {
+            TestEnvironment.Serve("cyrerio/cyrerio_windows/version.txt", Encoding.ASCII.GetBytes("9.0.0\n"));
+            Assert.Equal("9.0.0", CyrerioUpdater.ServerVersion);
+            Assert.True(CyrerioUpdater.IsUpdateExist());
+
+            var compare = typeof(CyrerioUpdater).GetMethod("VersionCompared", BindingFlags.Static | BindingFlags.NonPublic);
+            Assert.True((bool)compare.Invoke(null, new object[] { "1.10.0", "1.9.3" }));
+            Assert.False((bool)compare.Invoke(null, new object[] { "1.0.0", "1.0.0" }));
+            Assert.False((bool)compare.Invoke(null, new object[] { "1.0.9", "1.1.0" }));
+        }
+    }
+}
