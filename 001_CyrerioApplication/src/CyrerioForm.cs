@@ -118,7 +118,6 @@ namespace Cyrerio.Application
             var (width, height) = SizeCalculator.GetViewSize((0, MenuCtrl.MenuHeight));
             ClientSize = new Size(width, height);
             AsyncPanel.Bounds = new Rectangle(0, MenuCtrl.MenuHeight, width, height - MenuCtrl.MenuHeight);
-            MenuCtrl.UpdateMenuLayout(width);
             MenuCtrl.TitleCtrl.ChangePaperIcon(CurrentPaper);
             if (resetSticky)
             {

@@ -34,7 +34,7 @@ namespace Cyrerio.Application
         }
 
         /// <summary>
-        /// Narrower than this, the title bar hides print and copies behind "More".
+        /// Narrower than this, the title bar shows print and copies only behind "More".
         /// </summary>
         private const int FullMenuWidth = 260;
         /// <summary>
@@ -74,9 +74,6 @@ namespace Cyrerio.Application
 
         public MenuCtrl(MemoViewModel memoViewModel)
         {
-            Margin = new Padding(0);
-            Height = MenuHeight;
-
             TitleCtrl = new TitleCtrl();
             UtilityCtrl = new UtilityCtrl();
             ScreenShotCtrl = new ScreenShotCtrl();
@@ -92,6 +89,8 @@ namespace Cyrerio.Application
                 Controls.Add(panel);
             }
 
+            Margin = new Padding(0);
+            Height = MenuHeight;
             TitleCtrl.MaxCopies = PrinterManager.SelectedPrinterInfo.PrinterKind == PrinterInformation.PrinterKinds.CyrerioMini ? 5 : 99;
         }
 
@@ -324,19 +323,25 @@ namespace Cyrerio.Application
         }
 
         /// <summary>
+        /// The panels' buttons are placed after the panels took the bar's width.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            UpdateMenuLayout(Width);
+        }
+
+        /// <summary>
         /// Fits the panels to the memo's width, so every button stays reachable.
         /// </summary>
-        public void UpdateMenuLayout(int width)
+        private void UpdateMenuLayout(int width)
         {
             if (width < ShortMenuWidth)
-            {
                 TitleCtrl.ChangeMinMenu(true, width);
-            }
+            else if (width < FullMenuWidth)
+                TitleCtrl.ChangeShortMenu(true, width);
             else
-            {
                 TitleCtrl.ChangeMinMenu(false, width);
-                TitleCtrl.ChangeShortMenu(width < FullMenuWidth, width);
-            }
             SpacingCtrl.ChangeMenu(width < SpacingSliderWidth, width);
         }
 

@@ -186,7 +186,8 @@ namespace Cyrerio.Application
                 return;
             }
             global::Cyrerio.Application.App.ApplicationContext.OpenMemo((string)memoList.SelectedItems[0].Tag, App);
-            Close();
+            // Hidden, not closed: the list is still handling the click that opened the memo.
+            Hide();
         }
 
         private void RefreshSettings()
