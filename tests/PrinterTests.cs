@@ -59,6 +59,21 @@ namespace Cyrerio.Tests
         }
 
         [Fact]
+        public void ShortcutListPrintsOnTheSelectedQueue()
+        {
+            int before = PdfCount();
+            using (var document = new ShortcutDocument())
+            {
+                document.Print();
+            }
+            for (int i = 0; i < 300 && PdfCount() == before; i++)
+            {
+                Thread.Sleep(100);
+            }
+            Assert.True(PdfCount() > before);
+        }
+
+        [Fact]
         public void PrinterListKeepsTheModelsWithTheirKind()
         {
             var printers = App.PrinterManager.GetPrinterList().ToArray();
