@@ -100,7 +100,6 @@ namespace Cyrerio.Application
             Text = MemoManager.GetTitle(MemoPath);
             IsSaved = true;
             // The panel runs tasks through Invoke, which needs its handle.
-            AsyncPanel.CreateControl();
             var handle = AsyncPanel.Handle;
         }
 
