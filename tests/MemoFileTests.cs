@@ -32,6 +32,7 @@ namespace Cyrerio.Tests
             string name = UniqueName();
             string path;
             Guid id;
+            DateTime date;
             using (var form = new CyrerioForm())
             {
                 PaperModel.PaperSizeType(80, 104);
@@ -49,6 +50,7 @@ namespace Cyrerio.Tests
                 form.MenuCtrl.SaveJson(name + CyrerioSettings.Extension);
                 path = form.MemoPath;
                 id = form.MemoViewModel.Id;
+                date = form.MemoViewModel.Date;
                 Assert.True(form.IsSaved);
                 Assert.Equal(name, MemoManager.GetTitle(path));
             }
@@ -56,6 +58,7 @@ namespace Cyrerio.Tests
             using (var form = new CyrerioForm(new CyrerioParameter(path)))
             {
                 Assert.Equal(id, form.MemoViewModel.Id);
+                Assert.Equal(date, form.MemoViewModel.Date);
                 Assert.Equal(PaperModel.DefaultPaperType.P72x96mm, PaperModel.GetDefaultPaper(form.CurrentPaper));
                 Assert.Equal(StickyModel.StickyType.Right, form.MemoViewModel.CurrentSticky);
                 Assert.Equal(ThemeModel.ThemeType.Blue, form.MemoViewModel.ColorTheme);

@@ -225,7 +225,6 @@ namespace Cyrerio.Tests
                 Assert.Equal(42, form.MemoViewModel.PrintCopies);
 
                 title.MaxCopies = 5;
-                Assert.Equal(5, form.MemoViewModel.PrintCopies);
                 box.Text = "42";
                 Invoke(title, "StripMenuItem_Copies_DropDownClosed", title, EventArgs.Empty);
                 Assert.Equal(5, form.CurrentPaper.CountPrint);

@@ -51,14 +51,7 @@ namespace Cyrerio.Application.View
         public int MaxValue
         {
             get { return maxValue; }
-            set
-            {
-                maxValue = value;
-                if (Value > maxValue)
-                {
-                    Value = maxValue;
-                }
-            }
+            set { maxValue = value; }
         }
 
         public override string Text
