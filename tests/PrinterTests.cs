@@ -4,7 +4,6 @@ using Cyrerio.Application.Model;
 using Cyrerio.Application.Module;
 using Cyrerio.Application.ViewModel;
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -54,8 +53,14 @@ namespace Cyrerio.Tests
                 form.IsSaved = true;
             }
             Assert.True(PdfCount() > before);
-            string job = Process.Start(new ProcessStartInfo("lpstat", "-W completed -o cyrerio_MIP-001") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
-            Assert.Contains("cyrerio_MIP-001", job);
+
+            // The job's control file in the CUPS spool holds its IPP attributes: "copies" is an
+            // integer whose 4-byte value follows the name and its length.
+            var control = new DirectoryInfo("/var/spool/cups").GetFiles("c*").OrderBy(file => file.LastWriteTimeUtc).Last();
+            string attributes = Encoding.GetEncoding("ISO-8859-1").GetString(File.ReadAllBytes(control.FullName));
+            int copies = attributes.IndexOf("copies", StringComparison.Ordinal) + "copies".Length + 2;
+            Assert.Equal(2, (attributes[copies] << 24) | (attributes[copies + 1] << 16) | (attributes[copies + 2] << 8) | attributes[copies + 3]);
+            Assert.Contains("cyrerio_MIP-001", attributes);
         }
 
         [Fact]
