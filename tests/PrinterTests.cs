@@ -34,17 +34,26 @@ namespace Cyrerio.Tests
             return typeof(FirmwareUpdateForm).GetField("updateViewStatus", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
 
+        /// <summary>
+        /// The newest job's control file in the CUPS spool (cNNNNN, numbered in submission order).
+        /// </summary>
+        private static string LastSpooledJob()
+        {
+            return new DirectoryInfo("/var/spool/cups").GetFiles("c*").Select(file => file.FullName).OrderBy(name => name).LastOrDefault();
+        }
+
         [Fact]
         public void PrintedMemoReachesTheSelectedQueueWithItsCopies()
         {
             int before = PdfCount();
+            string lastJob = LastSpooledJob();
             using (var form = new CyrerioForm())
             {
                 form.Show();
                 form.ControlLayersView.TextLayerView.Text = "print me";
                 form.MemoViewModel.PrintCopies = 2;
                 form.MenuCtrl.Print();
-                for (int i = 0; i < 300 && PdfCount() == before; i++)
+                for (int i = 0; i < 300 && (LastSpooledJob() == lastJob || PdfCount() == before); i++)
                 {
                     System.Windows.Forms.Application.DoEvents();
                     Thread.Sleep(100);
@@ -54,13 +63,12 @@ namespace Cyrerio.Tests
             }
             Assert.True(PdfCount() > before);
 
-            // The job's control file in the CUPS spool holds its IPP attributes: "copies" is an
-            // integer whose 4-byte value follows the name and its length.
-            var control = new DirectoryInfo("/var/spool/cups").GetFiles("c*").OrderBy(file => file.LastWriteTimeUtc).Last();
-            string attributes = Encoding.GetEncoding("ISO-8859-1").GetString(File.ReadAllBytes(control.FullName));
-            int copies = attributes.IndexOf("copies", StringComparison.Ordinal) + "copies".Length + 2;
-            Assert.Equal(2, (attributes[copies] << 24) | (attributes[copies + 1] << 16) | (attributes[copies + 2] << 8) | attributes[copies + 3]);
-            Assert.Contains("cyrerio_MIP-001", attributes);
+            // The job's IPP attributes: "copies" is an integer whose 4-byte value follows the
+            // name and its length.
+            string job = Encoding.GetEncoding("ISO-8859-1").GetString(File.ReadAllBytes(LastSpooledJob()));
+            Assert.Contains("cyrerio_MIP-001", job);
+            int copies = job.IndexOf("copies", StringComparison.Ordinal) + "copies".Length + 2;
+            Assert.Equal(2, (job[copies] << 24) | (job[copies + 1] << 16) | (job[copies + 2] << 8) | job[copies + 3]);
         }
 
         [Fact]

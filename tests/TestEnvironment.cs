@@ -20,6 +20,10 @@ namespace Cyrerio.Tests
     {
         private static readonly object sync = new object();
         private static bool started;
+        /// <summary>
+        /// Kept for the whole run: the server stops when its standard input closes.
+        /// </summary>
+        private static Process server;
 
         public static string RepositoryRoot { get; private set; }
         public static string ServerUrl { get; private set; }
@@ -66,8 +70,14 @@ namespace Cyrerio.Tests
             Directory.CreateDirectory(ServedFolder);
             ServerUrl = "http://127.0.0.1:" + port;
 
-            var server = Process.Start(new ProcessStartInfo("python3", $"\"{Path.Combine(RepositoryRoot, "stubs", "server", "server.py")}\" --port {port} --root \"{ServedFolder}\" --records \"{RecordFolder}\"") { UseShellExecute = false });
-            AppDomain.CurrentDomain.ProcessExit += (sender, e) => { try { server.Kill(); } catch (Exception) { } };
+            server = Process.Start(new ProcessStartInfo("python3", $"\"{Path.Combine(RepositoryRoot, "stubs", "server", "server.py")}\" --port {port} --root \"{ServedFolder}\" --records \"{RecordFolder}\" --exit-with-stdin") 
+            {
+                // Its own pipes, so the test run does not wait on output handles the server holds.
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            });
             for (int i = 0; i < 50; i++)
             {
                 try

@@ -7,13 +7,16 @@
 - Analytics: POST /collect answers 200.
 Each POST body is recorded as a numbered file in <records>/ampv or <records>/collect.
 
-Usage: server.py --port 8765 --root FOLDER --records FOLDER
+Usage: server.py --port 8765 --root FOLDER --records FOLDER [--exit-with-stdin]
+(--exit-with-stdin: stop when standard input closes, so a test run that started it ends it.)
 """
 import argparse
 import email.utils
 import hashlib
 import http.server
 import os
+import sys
+import threading
 
 
 def make_handler(root, records):
@@ -72,6 +75,9 @@ if __name__ == "__main__":
     parser.add_argument("--port", type=int, default=8765)
     parser.add_argument("--root", default=".")
     parser.add_argument("--records", default="records")
+    parser.add_argument("--exit-with-stdin", action="store_true")
     args = parser.parse_args()
+    if args.exit_with_stdin:
+        threading.Thread(target=lambda: (sys.stdin.read(), os._exit(0)), daemon=True).start()
     server = http.server.ThreadingHTTPServer(("127.0.0.1", args.port), make_handler(args.root, args.records))
     server.serve_forever()

@@ -25,7 +25,6 @@ namespace Cyrerio.Application.Module
             using (var document = new PrintDocument())
             {
                 document.PrintController = new StandardPrintController();
-                document.DocumentName = "cyrerio memo";
                 document.PrinterSettings.PrinterName = PrinterManager.SelectedPrinterInfo.PrinterName;
                 document.PrinterSettings.Copies = (short)Math.Max(paper.CountPrint, 1);
                 document.DefaultPageSettings.Margins = new Margins(0, 0, 0, 0);
