@@ -4,6 +4,7 @@ using Cyrerio.Application.Model;
 using Cyrerio.Application.Module;
 using Cyrerio.Application.ViewModel;
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -34,26 +35,35 @@ namespace Cyrerio.Tests
             return typeof(FirmwareUpdateForm).GetField("updateViewStatus", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
 
-        /// <summary>
-        /// The newest job's control file in the CUPS spool (cNNNNN, numbered in submission order).
-        /// </summary>
-        private static string LastSpooledJob()
+        private static string Lpstat(string arguments)
         {
-            return new DirectoryInfo("/var/spool/cups").GetFiles("c*").Select(file => file.FullName).OrderBy(name => name).LastOrDefault();
+            var lpstat = Process.Start(new ProcessStartInfo("lpstat", arguments) { UseShellExecute = false, RedirectStandardOutput = true });
+            return lpstat.StandardOutput.ReadToEnd();
+        }
+
+        /// <summary>
+        /// Waits until CUPS has no pending job, so the jobs of one test don't mix with another's.
+        /// </summary>
+        private static void WaitForEmptyQueues()
+        {
+            for (int i = 0; i < 300 && Lpstat("-o").Trim().Length > 0; i++)
+            {
+                Thread.Sleep(100);
+            }
         }
 
         [Fact]
         public void PrintedMemoReachesTheSelectedQueueWithItsCopies()
         {
+            WaitForEmptyQueues();
             int before = PdfCount();
-            string lastJob = LastSpooledJob();
             using (var form = new CyrerioForm())
             {
                 form.Show();
                 form.ControlLayersView.TextLayerView.Text = "print me";
                 form.MemoViewModel.PrintCopies = 2;
                 form.MenuCtrl.Print();
-                for (int i = 0; i < 300 && (LastSpooledJob() == lastJob || PdfCount() == before); i++)
+                for (int i = 0; i < 300 && PdfCount() == before; i++)
                 {
                     System.Windows.Forms.Application.DoEvents();
                     Thread.Sleep(100);
@@ -62,11 +72,20 @@ namespace Cyrerio.Tests
                 form.IsSaved = true;
             }
             Assert.True(PdfCount() > before);
+            WaitForEmptyQueues();
 
-            // The job's IPP attributes: "copies" is an integer whose 4-byte value follows the
-            // name and its length.
-            string job = Encoding.GetEncoding("ISO-8859-1").GetString(File.ReadAllBytes(LastSpooledJob()));
-            Assert.Contains("cyrerio_MIP-001", job);
+            // The newest finished job is this one; its control file in the CUPS spool holds its
+            // IPP attributes, where "copies" is an integer whose 4-byte value follows the name
+            // and its length. CUPS writes control files a little later.
+            int jobId = Lpstat("-W completed -o cyrerio_MIP-001").Split('\n')
+                .Select(line => line.Split(' ')[0]).Where(name => name.StartsWith("cyrerio_MIP-001-"))
+                .Max(name => int.Parse(name.Substring("cyrerio_MIP-001-".Length)));
+            string control = $"/var/spool/cups/c{jobId:D5}";
+            for (int i = 0; i < 300 && !File.Exists(control); i++)
+            {
+                Thread.Sleep(100);
+            }
+            string job = Encoding.GetEncoding("ISO-8859-1").GetString(File.ReadAllBytes(control));
             int copies = job.IndexOf("copies", StringComparison.Ordinal) + "copies".Length + 2;
             Assert.Equal(2, (job[copies] << 24) | (job[copies + 1] << 16) | (job[copies + 2] << 8) | job[copies + 3]);
         }
@@ -74,6 +93,7 @@ namespace Cyrerio.Tests
         [Fact]
         public void ShortcutListPrintsOnTheSelectedQueue()
         {
+            WaitForEmptyQueues();
             int before = PdfCount();
             using (var document = new ShortcutDocument())
             {
