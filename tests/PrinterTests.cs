@@ -46,8 +46,17 @@ namespace Cyrerio.Tests
         /// </summary>
         private static void WaitForEmptyQueues()
         {
-            for (int i = 0; i < 300 && Lpstat("-o").Trim().Length > 0; i++)
+            WaitUntil(() => Lpstat("-o").Trim().Length == 0);
+        }
+
+        /// <summary>
+        /// Polls for up to 30 seconds, letting the windows handle their messages meanwhile.
+        /// </summary>
+        private static void WaitUntil(Func<bool> condition)
+        {
+            for (int i = 0; i < 300 && !condition(); i++)
             {
+                System.Windows.Forms.Application.DoEvents();
                 Thread.Sleep(100);
             }
         }
@@ -63,11 +72,7 @@ namespace Cyrerio.Tests
                 form.ControlLayersView.TextLayerView.Text = "print me";
                 form.MemoViewModel.PrintCopies = 2;
                 form.MenuCtrl.Print();
-                for (int i = 0; i < 300 && PdfCount() == before; i++)
-                {
-                    System.Windows.Forms.Application.DoEvents();
-                    Thread.Sleep(100);
-                }
+                WaitUntil(() => PdfCount() > before);
                 Assert.Equal(2, form.CurrentPaper.CountPrint);
                 form.IsSaved = true;
             }
@@ -81,10 +86,7 @@ namespace Cyrerio.Tests
                 .Select(line => line.Split(' ')[0]).Where(name => name.StartsWith("cyrerio_MIP-001-"))
                 .Max(name => int.Parse(name.Substring("cyrerio_MIP-001-".Length)));
             string control = $"/var/spool/cups/c{jobId:D5}";
-            for (int i = 0; i < 300 && !File.Exists(control); i++)
-            {
-                Thread.Sleep(100);
-            }
+            WaitUntil(() => File.Exists(control));
             string job = Encoding.GetEncoding("ISO-8859-1").GetString(File.ReadAllBytes(control));
             int copies = job.IndexOf("copies", StringComparison.Ordinal) + "copies".Length + 2;
             Assert.Equal(2, (job[copies] << 24) | (job[copies + 1] << 16) | (job[copies + 2] << 8) | job[copies + 3]);
@@ -99,10 +101,7 @@ namespace Cyrerio.Tests
             {
                 document.Print();
             }
-            for (int i = 0; i < 300 && PdfCount() == before; i++)
-            {
-                Thread.Sleep(100);
-            }
+            WaitUntil(() => PdfCount() > before);
             Assert.True(PdfCount() > before);
         }
 
