@@ -5,6 +5,7 @@ using Cyrerio.AMPV.Utills;
 using Cyrerio.Usb;
 using Cyrerio.Usb.Dll.Structures;
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -49,6 +50,7 @@ namespace Cyrerio.Tests
                     Assert.False(await Program.ReportAsync(device, client));
                 }
 
+                Settings.Default.Reload();
                 Assert.Equal(0, AmpvInformation.GetIndex("AA:BB:CC:00:11:22"));
                 Assert.False(AmpvInformation.RetrySendFailed);
                 string serial = device.Write(new byte[] { 0x1C, 0x73 }).Select(b => (char)b).Aggregate("", (s, c) => s + c);
@@ -62,6 +64,15 @@ namespace Cyrerio.Tests
             {
                 TestEnvironment.DisconnectPrinter();
             }
+        }
+
+        [Fact]
+        public void OnlyAnIdlePrinterIsIdle()
+        {
+            // The WMI stand-in reads the CUPS queues; cyrerio_MIP-201 is kept stopped for this.
+            Process.Start("cupsdisable", "cyrerio_MIP-201").WaitForExit();
+            Assert.True(AmpvPrinterManager.CheckForPrinterStatusIsIdle(CyrerioType.MIP_001));
+            Assert.False(AmpvPrinterManager.CheckForPrinterStatusIsIdle(CyrerioType.MIP_201));
         }
 
         [Fact]

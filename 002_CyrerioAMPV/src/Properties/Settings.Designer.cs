@@ -14,6 +14,16 @@ namespace Cyrerio.AMPV.Properties {
             }
         }
 
+        /// <summary>
+        /// Mono writes a list changed in place (Add, Insert) only after it has been assigned.
+        /// </summary>
+        public override void Save() {
+            MacAddress = MacAddress;
+            LastDate = LastDate;
+            RetrySendFailed = RetrySendFailed;
+            base.Save();
+        }
+
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("<?xml version=\"1.0\" encoding=\"utf-16\"?>\r\n<ArrayOfString xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" />")]
