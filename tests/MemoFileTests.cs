@@ -141,6 +141,36 @@ namespace Cyrerio.Tests
         }
 
         [Fact]
+        public void EnterInTheSaveAsOfANewMemoSavesUnderItsTitleAndANewNameRetitlesIt()
+        {
+            string untitled = Path.Combine(CyrerioSettings.MemoDirectory, CyrerioSettings.Untitled + CyrerioSettings.Extension);
+            File.Delete(untitled);
+            string newName = null;
+            using (var form = new CyrerioForm())
+            using (var enter = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                // Presses Enter in the open dialog, after typing newName when one is set.
+                enter.Tick += (sender, e) =>
+                {
+                    foreach (var popup in System.Windows.Forms.Application.OpenForms.OfType<SaveAsPopup>().ToArray())
+                    {
+                        if (newName != null)
+                            popup.FileName = newName;
+                        MemoWindowTests.Invoke(popup, "TextBox_FileName_KeyDown", popup, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Enter));
+                    }
+                };
+                enter.Start();
+                form.ControlKeyDown(form, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.F12));
+                Assert.True(File.Exists(untitled));
+
+                newName = UniqueName();
+                form.ControlKeyDown(form, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.F12));
+                Assert.Equal(newName, form.Text);
+                Assert.Equal(Path.Combine(CyrerioSettings.MemoDirectory, newName + CyrerioSettings.Extension), form.MemoPath);
+            }
+        }
+
+        [Fact]
         public void ClosingTheLastMemoEndsTheProgramAndTheInitStartReopensIt()
         {
             string name = UniqueName();

@@ -133,6 +133,7 @@ namespace Cyrerio.Tests
         {
             using (var form = new CyrerioForm())
             {
+                form.Show();
                 string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
                 using (var picture = Picture(1000, 500))
                 {
@@ -149,10 +150,16 @@ namespace Cyrerio.Tests
                 Assert.Equal(form.CurrentPaper.PixelSize.X, layer.Size.X);
                 Assert.Equal(form.CurrentPaper.PixelSize.X / 2, layer.Size.Y);
 
+                form.MenuCtrl.ToggleEditMode((uint)MenuCtrl.EditMode.Image);
                 var view = form.ControlLayersView.Controls.OfType<ImageLayerView>().Single();
+                view.Focus();
                 Invoke(view, "ImageLayerView_KeyDown", view, new KeyEventArgs(Keys.Delete));
+                System.Windows.Forms.Application.DoEvents();
                 Assert.Empty(form.LayerViewModel.Layers.OfType<ImageLayerModel>());
                 Assert.Empty(form.ControlLayersView.Controls.OfType<ImageLayerView>());
+                Assert.True(form.Visible);
+                Assert.True(form.ControlLayersView.TextLayerView.Focused);
+                form.IsSaved = true;
             }
         }
 

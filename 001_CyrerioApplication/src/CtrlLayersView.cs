@@ -102,7 +102,8 @@ namespace Cyrerio.Application
         }
 
         /// <summary>
-        /// An image view removed by its Delete key takes its layer with it.
+        /// An image view removed by its Delete key takes its layer with it; the view, whose image
+        /// the key disposed, goes too, and the text layer takes the keys again.
         /// </summary>
         protected override void OnControlRemoved(ControlEventArgs e)
         {
@@ -110,6 +111,8 @@ namespace Cyrerio.Application
             if (e.Control is ImageLayerView view && LayerViewModel.Layers.Contains(view.LayerModel))
             {
                 view.LayerModel.Remove();
+                view.Dispose();
+                TextLayerView.Focus();
             }
             Invalidate();
         }

@@ -175,6 +175,7 @@ namespace Cyrerio.Application
         {
             using (var saveAsPopup = new SaveAsPopup())
             {
+                saveAsPopup.FileName = Text;
                 saveAsPopup.ShowDialog(this);
                 return saveAsPopup.FileName ?? string.Empty;
             }

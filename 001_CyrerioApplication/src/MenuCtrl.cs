@@ -199,6 +199,7 @@ namespace Cyrerio.Application
 
                 MemoManager.Save(path, Form.MemoViewModel, Form.LayerViewModel);
                 Form.MemoPath = path;
+                Form.Text = MemoManager.GetTitle(path);
                 Form.IsSaved = true;
             }
             catch (Exception e)
