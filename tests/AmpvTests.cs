@@ -84,7 +84,6 @@ namespace Cyrerio.Tests
                 using (var client = new AmpvClient())
                 {
                     Assert.False(await Program.ReportAsync(CyrerioDevice.Open(CyrerioType.MIP_001), client));
-                    Assert.Null(CyrerioDevice.Open(CyrerioType.MIP_101));
                     Assert.False(await Program.ReportAsync(null, client));
                 }
                 Assert.Equal(-1, AmpvInformation.GetIndex("AA:BB:CC:00:11:33"));

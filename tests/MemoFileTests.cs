@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Xunit;
 using AppContext = Cyrerio.Application.AppContext;
 
@@ -53,9 +54,20 @@ namespace Cyrerio.Tests
                 date = form.MemoViewModel.Date;
                 Assert.True(form.IsSaved);
                 Assert.Equal(name, MemoManager.GetTitle(path));
+
+                // Opened as a user does: from the memo list of the menu view.
+                App.ApplicationContext = new AppContext(form, false);
+                MenuView.Open(form);
+                var list = (System.Windows.Forms.ListView)typeof(MenuView).GetField("memoList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(MenuView.Instance);
+                list.Items.Cast<System.Windows.Forms.ListViewItem>().Single(item => item.Text == name).Selected = true;
+                MemoWindowTests.Invoke(MenuView.Instance, "OpenSelectedMemo");
+                Assert.False(MenuView.Instance.Visible);
+                // A fresh menu for the next test: Mono may wait forever to map a window shown
+                // again right after it was hidden.
+                MenuView.Instance.Dispose();
             }
 
-            using (var form = new CyrerioForm(new CyrerioParameter(path)))
+            using (var form = System.Windows.Forms.Application.OpenForms.OfType<CyrerioForm>().Single(open => open.MemoPath == path))
             {
                 Assert.Equal(id, form.MemoViewModel.Id);
                 Assert.Equal(date, form.MemoViewModel.Date);
@@ -186,7 +198,7 @@ namespace Cyrerio.Tests
             var reopened = new AppContext(new CyrerioForm(), true);
             try
             {
-                var memo = Assert.Single(reopened.Forms);
+                var memo = System.Windows.Forms.Application.OpenForms.OfType<CyrerioForm>().Single(open => open.MemoPath == form.MemoPath);
                 Assert.Equal(name, MemoManager.GetTitle(memo.MemoPath));
                 Assert.Equal(new Point(40, 50), memo.Location);
             }

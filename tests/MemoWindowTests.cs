@@ -47,7 +47,7 @@ namespace Cyrerio.Tests
             using (var form = new CyrerioForm())
             {
                 form.MemoViewModel.MoveStickyLocation();
-                Invoke(form.MenuCtrl.PaperSizeCtrl, "Button_4x3_Click", form, EventArgs.Empty);
+                Invoke(form.MenuCtrl.Controls.OfType<PaperSizeCtrl>().Single(), "Button_4x3_Click", form, EventArgs.Empty);
 
                 Assert.Equal(PaperModel.DefaultPaperType.P96x72mm, PaperModel.GetDefaultPaper(form.CurrentPaper));
                 var (width, height) = form.SizeCalculator.GetViewSize((0, MenuCtrl.MenuHeight));
@@ -290,23 +290,46 @@ namespace Cyrerio.Tests
         }
 
         [Fact]
-        public void DefaultFontFromTheSettingsReachesNewTextLayers()
+        public void SettingsPageKeepsTheDefaultFontForNewMemosAndTheDropboxToken()
         {
-            var settings = Cyrerio.Application.Properties.Settings.Default;
-            settings.EnableDefaultFont = true;
-            settings.DefaultFontName = SystemFonts.DefaultFont.Name;
-            settings.DefaultFontSize = 21;
-            try
+            using (var memo = new CyrerioForm())
             {
-                using (var form = new CyrerioForm())
+                MenuView.Open(memo);
+                var menu = MenuView.Instance;
+                menu.CurrentMenu = MenuView.MenuType.AppSettings;
+                var controls = AllControls(menu).ToArray();
+                try
                 {
-                    Assert.Equal(21, form.ControlLayersView.TextLayerView.Font.SizeInPoints);
+                    // The font dialog's choice, then the check box that turns the default font on.
+                    Invoke(menu, "SaveDefaultFont", false, SystemFonts.DefaultFont.Name, 21);
+                    controls.OfType<CheckBox>().Single().Checked = true;
+                    var config = new ConfigManager().ConfigData;
+                    Assert.Equal("True", config["EnableDefaultFont"]);
+                    Assert.Equal("21", config["DefaultFontSize"]);
+                    using (var form = new CyrerioForm())
+                    {
+                        Assert.Equal(21, form.ControlLayersView.TextLayerView.Font.SizeInPoints);
+                    }
+
+                    controls.OfType<TextBox>().Single().Text = "token";
+                    controls.OfType<Button>().Single(button => button.Text == Cyrerio.Application.Properties.Messages.Option_OK).PerformClick();
+                    Assert.Equal("token", Cyrerio.Application.Properties.Settings.Default.DropboxAccessToken);
+                    Assert.NotNull(DropboxManager.DropboxClient);
+                    controls.OfType<Button>().Single(button => button.Text == "Logout").PerformClick();
+                    Assert.Null(DropboxManager.DropboxClient);
+                    Assert.True(string.IsNullOrEmpty(Cyrerio.Application.Properties.Settings.Default.DropboxAccessToken));
+                }
+                finally
+                {
+                    controls.OfType<CheckBox>().Single().Checked = false;
+                    menu.Dispose();
                 }
             }
-            finally
-            {
-                settings.EnableDefaultFont = false;
-            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(control => new[] { control }.Concat(AllControls(control)));
         }
     }
 }

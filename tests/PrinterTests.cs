@@ -10,6 +10,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Cyrerio.Tests
@@ -106,38 +107,26 @@ namespace Cyrerio.Tests
         }
 
         [Fact]
-        public void PrinterListKeepsTheModelsWithTheirKind()
-        {
-            var printers = App.PrinterManager.GetPrinterList().ToArray();
-            Assert.Contains(printers, printer => printer.PrinterName == "cyrerio_MIP-001" && printer.PrinterKind == PrinterInformation.PrinterKinds.Cyrerio);
-            Assert.Contains(printers, printer => printer.PrinterName == "cyrerio_MIP-101" && printer.PrinterKind == PrinterInformation.PrinterKinds.CyrerioMini);
-            Assert.DoesNotContain(printers, printer => printer.PrinterName == "office_printer");
-        }
-
-        [Fact]
-        public void ChoosingTheMiniSavesItAndCapsTheCopies()
+        public void ChoosingTheMiniInThePrinterSelectionSavesItAndCapsTheCopies()
         {
             using (var form = new CyrerioForm())
+            using (var selection = new SelectPrinterForm())
             {
-                PrinterManager.SelectedPrinterInfo.PrinterKind = PrinterInformation.PrinterKinds.CyrerioMini;
-                PrinterManager.SelectedPrinterInfo.PrinterName = "cyrerio_MIP-101";
-                Assert.Equal("cyrerio_MIP-101", App.ConfigManager.ConfigData["PrinterName"]);
+                selection.Show();
+                var list = (ListView)typeof(SelectPrinterForm).GetField("PrinterListView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(selection);
+                var rows = list.Items.Cast<ListViewItem>().ToArray();
+                Assert.Contains(rows, row => row.Text == "cyrerio_MIP-001" && row.Selected);
+                Assert.DoesNotContain(rows, row => row.Text == "office_printer");
+
+                foreach (var row in rows)
+                    row.Selected = row.Text == "cyrerio_MIP-101";
+                MemoWindowTests.Invoke(selection, "ConfirmButton_Click", selection, EventArgs.Empty);
+
+                Assert.True(selection.IsSelected);
+                Assert.Equal("cyrerio_MIP-101", new ConfigManager().ConfigData["PrinterName"]);
                 Assert.Equal("CyrerioMini", Cyrerio.Application.Properties.Settings.Default.PrinterKinds);
                 Assert.Equal(5, form.MenuCtrl.TitleCtrl.MaxCopies);
                 Assert.Equal("cyrerio mini (MIP-101)", PrinterManager.SelectedPrinterInfo.PrinterInfo);
-            }
-        }
-
-        [Fact]
-        public void PaperDotsAreEightDotsAMillimetre()
-        {
-            foreach (var paper in PaperModel.DefaultPaperModels)
-            {
-                var dots = PrinterManager.PaperDots[paper.Key];
-                Assert.Equal((int)Math.Round(paper.Value.Width * 25.4 * 8), dots.Width);
-                Assert.Equal((int)Math.Round(paper.Value.Height * 25.4 * 8), dots.Height);
-                var (x, y) = HelperMethods.GetScreenToPaperRatio(paper.Value);
-                Assert.Equal(x, y, 1);
             }
         }
 

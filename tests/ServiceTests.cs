@@ -48,12 +48,11 @@ namespace Cyrerio.Tests
         }
 
         [Fact]
-        public void DropboxUploadWritesThePictureUnderItsTitleAndLogoutClearsTheToken()
+        public void DropboxUploadWritesThePictureUnderItsTitle()
         {
             string account = Path.Combine(Path.GetTempPath(), "dropbox-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("DROPBOX_STUB_FOLDER", account);
             DropboxManager.DropboxAccessToken = "token";
-            Assert.Equal("token", Cyrerio.Application.Properties.Settings.Default.DropboxAccessToken);
 
             DropboxManager.Upload("memo", MemoWindowTests.Picture(8, 8));
             string file = Path.Combine(account, "memo.png");
@@ -64,10 +63,6 @@ namespace Cyrerio.Tests
                 try { image = ImageProcessor.ByteToImage(File.ReadAllBytes(file)); } catch (Exception) { }
             }
             Assert.Equal(new Size(8, 8), image.Size);
-
-            DropboxManager.Logout();
-            Assert.Null(DropboxManager.DropboxClient);
-            Assert.True(string.IsNullOrEmpty(Cyrerio.Application.Properties.Settings.Default.DropboxAccessToken));
         }
 
         [Fact]

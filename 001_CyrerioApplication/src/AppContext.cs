@@ -14,8 +14,6 @@ namespace Cyrerio.Application
         private readonly List<CyrerioForm> forms = new List<CyrerioForm>();
         private bool isEnding;
 
-        public IReadOnlyList<CyrerioForm> Forms => forms;
-
         /// <summary>
         /// With withInit (the start at logon) the memos open at the last exit come back at their
         /// places; the given memo shows when there are none.
@@ -74,17 +72,10 @@ namespace Cyrerio.Application
         }
 
         /// <summary>
-        /// Shows a memo file; a memo that is already open comes to the front instead.
+        /// Shows a memo file next to the given memo.
         /// </summary>
         public CyrerioForm OpenMemo(string memoPath, CyrerioForm previous)
         {
-            var open = forms.FirstOrDefault(form => string.Equals(form.MemoPath, memoPath));
-            if (open != null)
-            {
-                open.Activate();
-                return open;
-            }
-
             var location = previous == null || previous.IsDisposed ? new CyrerioParameter(memoPath).Location : CyrerioParameter.GetNextLocation(Screen.FromControl(previous), previous.CurrentPaper, previous.Location);
             return Show(new CyrerioForm(new CyrerioParameter(location, memoPath)));
         }

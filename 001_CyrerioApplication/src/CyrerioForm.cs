@@ -70,7 +70,6 @@ namespace Cyrerio.Application
             BackColor = CyrerioSettings.TransColor;
             TransparencyKey = CyrerioSettings.TransColor;
             Padding = new Padding(0);
-            KeyPreview = false;
 
             ControlLayersView = new CtrlLayersView { Dock = DockStyle.Fill, Padding = new Padding(PaperMargin) };
             MenuCtrl = new MenuCtrl(MemoViewModel) { Dock = DockStyle.Top };

@@ -51,12 +51,8 @@ namespace Cyrerio.Application
         private readonly CommonCtrl[] panels;
         private Point dragStart;
         private bool isDragging;
-        private bool isImageMode;
 
         public TitleCtrl TitleCtrl { get; }
-        public UtilityCtrl UtilityCtrl { get; }
-        public ScreenShotCtrl ScreenShotCtrl { get; }
-        public PaperSizeCtrl PaperSizeCtrl { get; }
         public SpacingCtrl SpacingCtrl { get; }
 
         public MenuList CurrentMenu { get; private set; }
@@ -75,11 +71,8 @@ namespace Cyrerio.Application
         public MenuCtrl(MemoViewModel memoViewModel)
         {
             TitleCtrl = new TitleCtrl();
-            UtilityCtrl = new UtilityCtrl();
-            ScreenShotCtrl = new ScreenShotCtrl();
-            PaperSizeCtrl = new PaperSizeCtrl();
             SpacingCtrl = new SpacingCtrl();
-            panels = new CommonCtrl[] { TitleCtrl, UtilityCtrl, ScreenShotCtrl, PaperSizeCtrl, SpacingCtrl };
+            panels = new CommonCtrl[] { TitleCtrl, new UtilityCtrl(), new ScreenShotCtrl(), new PaperSizeCtrl(), SpacingCtrl };
 
             foreach (var panel in panels)
             {
@@ -125,18 +118,7 @@ namespace Cyrerio.Application
         /// </summary>
         public void ToggleEditMode(uint mode)
         {
-            switch ((EditMode)mode)
-            {
-                case EditMode.Text:
-                    isImageMode = false;
-                    break;
-                case EditMode.Image:
-                    isImageMode = true;
-                    break;
-                default:
-                    isImageMode = !isImageMode;
-                    break;
-            }
+            bool isImageMode = (EditMode)mode == EditMode.Toggle ? !Form.ControlLayersView.IsImageMode : (EditMode)mode == EditMode.Image;
 
             Form.ControlLayersView.SetEditMode(isImageMode);
             TitleCtrl.ChangeEditIcon(!isImageMode);

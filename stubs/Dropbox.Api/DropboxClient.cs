@@ -11,15 +11,25 @@ namespace Dropbox.Api
     {
         public DropboxClient(string oauth2AccessToken)
         {
-            if (string.IsNullOrEmpty(oauth2AccessToken))
-            {
-                throw new ArgumentNullException(nameof(oauth2AccessToken));
-            }
-
-            Files = new Files.Routes.FilesUserRoutes();
         }
 
-        public Files.Routes.FilesUserRoutes Files { get; }
+        public FilesRoutes Files { get; } = new FilesRoutes();
+    }
+
+    public class FilesRoutes
+    {
+        public async Task<Files.FileMetadata> UploadAsync(string path, Files.WriteMode mode, Stream body)
+        {
+            string account = Environment.GetEnvironmentVariable("DROPBOX_STUB_FOLDER")
+                ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Dropbox");
+            string target = Path.Combine(account, path.TrimStart('/'));
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            using (var file = new FileStream(target, FileMode.Create))
+            {
+                await body.CopyToAsync(file);
+            }
+            return new Files.FileMetadata();
+        }
     }
 }
 
@@ -35,27 +45,5 @@ namespace Dropbox.Api.Files
 
     public class FileMetadata
     {
-        public string PathDisplay { get; set; }
-    }
-}
-
-namespace Dropbox.Api.Files.Routes
-{
-    public class FilesUserRoutes
-    {
-        public static string AccountFolder =>
-            Environment.GetEnvironmentVariable("DROPBOX_STUB_FOLDER")
-            ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Dropbox");
-
-        public async Task<FileMetadata> UploadAsync(string path, WriteMode mode = null, Stream body = null)
-        {
-            string target = Path.Combine(AccountFolder, path.TrimStart('/'));
-            Directory.CreateDirectory(Path.GetDirectoryName(target));
-            using (var file = new FileStream(target, FileMode.Create))
-            {
-                await body.CopyToAsync(file);
-            }
-            return new FileMetadata { PathDisplay = path };
-        }
     }
 }

@@ -22,7 +22,6 @@ namespace Cyrerio.Application.Module
             BuildSystemInfo(parameters);
             BuildAppInfo(parameters);
             BuildEventInfo(parameters, eventHit);
-            BuildCustomInfo(parameters, null, null);
             return parameters;
         }
 

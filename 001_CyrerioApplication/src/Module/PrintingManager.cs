@@ -26,7 +26,7 @@ namespace Cyrerio.Application.Module
             {
                 document.PrintController = new StandardPrintController();
                 document.PrinterSettings.PrinterName = PrinterManager.SelectedPrinterInfo.PrinterName;
-                document.PrinterSettings.Copies = (short)Math.Max(paper.CountPrint, 1);
+                document.PrinterSettings.Copies = (short)paper.CountPrint;
                 document.DefaultPageSettings.Margins = new Margins(0, 0, 0, 0);
                 // Hundredths of an inch.
                 document.DefaultPageSettings.PaperSize = new PaperSize("Memo", (int)Math.Round(feedWidth * 100), (int)Math.Round(length * 100));
