@@ -9,7 +9,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -26,15 +25,6 @@ namespace Cyrerio.Tests
             Settings.Default.MacAddress.Clear();
             Settings.Default.LastDate.Clear();
             Settings.Default.RetrySendFailed.Clear();
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         [Fact]
@@ -99,7 +89,7 @@ namespace Cyrerio.Tests
         public async Task SendFailsOnRefusalAndOnNoServer()
         {
             var model = new AmpvPrinterModel { Serial = "S3" };
-            int port = FreePort();
+            int port = TestEnvironment.FreePort();
             var listener = new HttpListener();
             listener.Prefixes.Add($"http://127.0.0.1:{port}/");
             listener.Start();

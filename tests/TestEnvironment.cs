@@ -57,12 +57,18 @@ namespace Cyrerio.Tests
             }
         }
 
-        private static void StartServer()
+        public static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
+            return port;
+        }
+
+        private static void StartServer()
+        {
+            int port = FreePort();
 
             string work = Path.Combine(Path.GetTempPath(), "cyrerio-server-" + Guid.NewGuid().ToString("N"));
             ServedFolder = Path.Combine(work, "served");
