@@ -12,6 +12,21 @@ namespace Cyrerio.Tests
     public class StartTests
     {
         [Fact]
+        public void OneInstanceMutexOutlivesAGarbageCollection()
+        {
+            TestEnvironment.Start();
+            var check = typeof(Cyrerio.Application.App).GetMethod("CheckCyrerioProcess", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            Assert.False((bool)check.Invoke(null, null));
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+
+            using (new Mutex(false, Cyrerio.Application.App.CyrerioMutexName, out bool created))
+            {
+                Assert.False(created);
+            }
+        }
+
+        [Fact]
         public void FirstStartMakesFoldersConfigDefaultsAndTheAutorunEntry()
         {
             string home = Path.Combine(Path.GetTempPath(), "cyrerio-home-" + Guid.NewGuid().ToString("N"));

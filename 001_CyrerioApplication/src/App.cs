@@ -34,6 +34,11 @@ namespace Cyrerio.Application
 
         #endregion
 
+        /// <summary>
+        /// Held for the whole run: once collected, its handle closes and another copy may start.
+        /// </summary>
+        private static Mutex CyrerioMutex;
+
         [STAThread]
         static void Main(string[] args)
         {
@@ -160,18 +165,18 @@ namespace Cyrerio.Application
 
                 #endregion
 
+                System.Windows.Forms.Application.EnableVisualStyles();
                 CyrerioForm form = new CyrerioForm();
 
                 // True when any argument contains "init", which is what the Run entry passes at
                 // logon.
                 ApplicationContext = new AppContext(form, ParseArguments(args));
 
-                System.Windows.Forms.Application.EnableVisualStyles();
                 System.Windows.Forms.Application.Run(ApplicationContext);
             }
             catch (Exception e)
             {
-                MainLogger.RecordLog(LogLevel.ERROR, "Unexpected and Unhandled error", e);
+                MainLogger?.RecordLog(LogLevel.ERROR, "Unexpected and Unhandled error", e);
                 System.Windows.Forms.Application.Exit();
             }
         }
@@ -187,8 +192,8 @@ namespace Cyrerio.Application
             try
             {
                 Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.GetCultureInfoByIetfLanguageTag("en-US");
-                InstalledFontCollection installedFontCollection = new InstalledFontCollection();
-                return installedFontCollection.Families.Any(fontFamily => fontFamily.Name == fontFamilyName);
+                using (InstalledFontCollection installedFontCollection = new InstalledFontCollection())
+                    return installedFontCollection.Families.Any(fontFamily => fontFamily.Name == fontFamilyName);
             }
             finally
             {
@@ -205,6 +210,7 @@ namespace Cyrerio.Application
                 Microsoft.Win32.RegistryKey regkey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
                 // The " init" suffix lets ParseArguments tell a logon start from a manual launch.
                 regkey.SetValue("cyrerio", System.Windows.Forms.Application.ExecutablePath + " init");
+                regkey.Close();
                 Cyrerio.Application.Properties.Settings.Default.StartAutoRun = true;
                 Cyrerio.Application.Properties.Settings.Default.Save();
             }
@@ -235,7 +241,7 @@ namespace Cyrerio.Application
         {
             try
             {
-                var mtx = new Mutex(true, CyrerioMutexName, out bool createNew);
+                CyrerioMutex = new Mutex(true, CyrerioMutexName, out bool createNew);
 
                 if (!createNew)
                 {
@@ -243,7 +249,7 @@ namespace Cyrerio.Application
                     return true;
                 }
 
-                mtx.ReleaseMutex();
+                CyrerioMutex.ReleaseMutex();
             }
             catch (Exception e)
             {
