@@ -94,6 +94,20 @@ namespace Cyrerio.Tests
         }
 
         [Fact]
+        public void LoadingPanelHidesAgainWhenItsTaskFails()
+        {
+            using (var form = new CyrerioForm())
+            {
+                form.Show();
+                bool ran = false;
+                form.AsyncPanel.RunAsyncTask(() => { ran = true; throw new InvalidOperationException("failed task"); });
+                WaitUntil(() => ran && !form.AsyncPanel.Visible);
+                Assert.False(form.AsyncPanel.Visible);
+                form.IsSaved = true;
+            }
+        }
+
+        [Fact]
         public void ShortcutListPrintsOnTheSelectedQueue()
         {
             WaitForEmptyQueues();

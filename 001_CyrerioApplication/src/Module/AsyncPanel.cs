@@ -22,7 +22,8 @@ namespace Cyrerio.Application.Module
         {
             base.OnPaint(e);
             Rectangle gdiRect = new Rectangle(0, 0, Width, Height);
-            e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(20, Color.Black)), gdiRect);
+            using (var brush = new SolidBrush(Color.FromArgb(20, Color.Black)))
+                e.Graphics.FillRectangle(brush, gdiRect);
         }
         private void Enable()
         {
@@ -40,17 +41,26 @@ namespace Cyrerio.Application.Module
         {
             Task task = new Task(() =>
             {
-                this.Invoke((MethodInvoker)delegate
+                try
                 {
-                    Enable();
-                });
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        Enable();
+                    });
 
-                action.Invoke();
-
-                this.Invoke((MethodInvoker)delegate
+                    action.Invoke();
+                }
+                catch (Exception e)
                 {
-                    Disable();
-                });
+                    App.MainLogger.RecordLog(LogLevel.ERROR, "Failed to Run AsyncTask", e);
+                }
+                finally
+                {
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        Disable();
+                    });
+                }
             });
             task.Start();
         }
@@ -66,7 +76,6 @@ namespace Cyrerio.Application.Module
                     });
 
                     action.Invoke(image, paper);
-                    image.Dispose();
                 }
                 catch (Exception e)
                 {
@@ -74,6 +83,7 @@ namespace Cyrerio.Application.Module
                 }
                 finally
                 {
+                    image.Dispose();
                     this.Invoke((MethodInvoker)delegate
                     {
                         Disable();
