@@ -145,6 +145,16 @@ namespace Cyrerio.Tests
                 MemoWindowTests.Invoke(popup, "ValidationAndClose");
                 Assert.True(popup.Visible);
 
+                popup.FileName = "a|b";
+                MemoWindowTests.Invoke(popup, "ValidationAndClose");
+                Assert.True(popup.Visible);
+
+                // Enter in a box the user cleared keeps the dialog open, as the disabled OK does.
+                popup.FileName = name + "-new";
+                MemoWindowTests.Invoke(popup, "Button_Remove_Click", popup, EventArgs.Empty);
+                MemoWindowTests.Invoke(popup, "TextBox_FileName_KeyDown", popup, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Enter));
+                Assert.True(popup.Visible);
+
                 popup.FileName = name + "-new";
                 MemoWindowTests.Invoke(popup, "ValidationAndClose");
                 Assert.False(popup.Visible);

@@ -50,15 +50,19 @@ namespace Cyrerio.Application {
             // replaces its size.
             Font OldFontObject = new Font(this.Label_Title.Font.FontFamily, this.Label_Title.Font.Size, this.Label_Title.Font.Style, GraphicsUnit.Pixel);
             Label_Title.Font = ValidateFontHeight(OldFontObject, nFixedTitleFontHeight);
+            OldFontObject.Dispose();
 
             OldFontObject = new Font(this.TextBox_FileName.Font.FontFamily, this.TextBox_FileName.Font.Size, this.TextBox_FileName.Font.Style, GraphicsUnit.Pixel);
             TextBox_FileName.Font = ValidateFontHeight(OldFontObject, nFixedFontHeight);
+            OldFontObject.Dispose();
 
             OldFontObject = new Font(this.Button_OK.Font.FontFamily, this.Button_OK.Font.Size, this.Button_OK.Font.Style, GraphicsUnit.Pixel);
             Button_OK.Font = ValidateFontHeight(OldFontObject, nFixedTitleFontHeight);
+            OldFontObject.Dispose();
 
             OldFontObject = new Font(this.Button_Cancel.Font.FontFamily, this.Button_Cancel.Font.Size, this.Button_Cancel.Font.Style, GraphicsUnit.Pixel);
             Button_Cancel.Font = ValidateFontHeight(OldFontObject, nFixedTitleFontHeight);
+            OldFontObject.Dispose();
         }
 
         /// <summary>
@@ -111,11 +115,16 @@ namespace Cyrerio.Application {
 		}
 
 		private void ValidationAndClose () {
+			// An empty box saves nothing: strFileName may still hold a cleared name, or none.
+			if (TextBox_FileName.Text.Length == 0) {
+				return;
+			}
+
 			//파일 이름 생성제약 예외로직 체크.
-			var containsSpecialChar = new Regex(@"[\\/:*?<>""]");
+			var containsSpecialChar = new Regex(@"[\\/:*?<>""|]");
 			if (containsSpecialChar.IsMatch(strFileName)) {
 				// The message lists the same characters the pattern rejects.
-				MessageBox.Show(Cyrerio.Application.Properties.Messages.Msg_FileNameWarning + " \\ / : * ? < > \" ", "", MessageBoxButtons.OK);
+				MessageBox.Show(Cyrerio.Application.Properties.Messages.Msg_FileNameWarning + " \\ / : * ? < > \" | ", "", MessageBoxButtons.OK);
 				return;
 			}
 
