@@ -129,6 +129,33 @@ namespace Cyrerio.Tests
         }
 
         [Fact]
+        public void SpacingPanelsUndoKeepsTheCaretAndItsEditBoxIgnoresPastedText()
+        {
+            using (var form = new CyrerioForm())
+            {
+                form.Show();
+                var text = form.ControlLayersView.TextLayerView;
+                text.Text = string.Join(" ", Enumerable.Repeat("a paragraph that wraps", 12));
+                text.Select(text.TextLength - 5, 0);
+                text.SelectedText = "!";
+                Assert.True(text.GetLineFromCharIndex(text.TextLength) >= text.Lines.Length);
+
+                // Undo with the spacing panel open goes through the form to the text layer.
+                form.OpenSpacingMenu();
+                form.TextLayerView_KeyDown(new KeyEventArgs(Keys.Control | Keys.Z));
+                Assert.DoesNotContain("!", text.Text);
+                Assert.Equal(0, text.SelectionLength);
+
+                var combo = form.MenuCtrl.SpacingCtrl.Controls.OfType<CustomComboBox>().Single();
+                var edit = (TextBox)typeof(CustomComboBox).GetField("EditBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(combo);
+                edit.Text = "abc";
+                Invoke(combo, "EditBox_KeyDown", edit, new KeyEventArgs(Keys.Return));
+                Assert.Equal("", combo.Text_EditBox_Text);
+                form.IsSaved = true;
+            }
+        }
+
+        [Fact]
         public void DroppedImageBecomesAnImageLayerThatDeleteRemoves()
         {
             using (var form = new CyrerioForm())

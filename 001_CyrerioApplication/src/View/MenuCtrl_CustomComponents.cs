@@ -291,9 +291,9 @@ namespace Cyrerio.Application.View
             // Index is -1 when there is no item to draw.
             if (e.Index >= 0)
             {
-                StringFormat sf = new StringFormat{ LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Center };
-                Brush brush = new SolidBrush(ComboBox.ForeColor);
-                e.Graphics.DrawString(ComboBox.Items[e.Index].ToString(), ComboBox.Font, brush, e.Bounds, sf);
+                using (StringFormat sf = new StringFormat{ LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Center })
+                using (Brush brush = new SolidBrush(ComboBox.ForeColor))
+                    e.Graphics.DrawString(ComboBox.Items[e.Index].ToString(), ComboBox.Font, brush, e.Bounds, sf);
             }
         }
         private void Text_EditBox_Paint(object sender, PaintEventArgs e)
@@ -303,8 +303,8 @@ namespace Cyrerio.Application.View
         #region EditBox
         private void EditBox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Only digits and Backspace are accepted. With MaxLength 3 the value stays within 0 to
-            // 999, so int.Parse on non-empty text fits an int.
+            // Only digits and Backspace are typed. With MaxLength 3 the value stays within 0 to
+            // 999; pasted text may hold anything, so it is parsed only once TryParse accepts it.
             if (!Char.IsDigit(e.KeyChar) && e.KeyChar != Convert.ToChar(Keys.Back))
                 e.Handled = true;
         }
@@ -318,7 +318,7 @@ namespace Cyrerio.Application.View
                     EditBox_LostFocus();
                     break;
                 case Keys.Up:
-                    if (!String.IsNullOrEmpty(EditBox.Text) && int.Parse(EditBox.Text) < (this.Parent as SpacingCtrl).SliderBar.MaxValue)
+                    if (int.TryParse(EditBox.Text, out _) && int.Parse(EditBox.Text) < (this.Parent as SpacingCtrl).SliderBar.MaxValue)
                     {
                         EditBox.Text = (int.Parse(EditBox.Text) + 1).ToString();
                         // Mirroring into the label raises its TextChanged, which applies the new
@@ -327,7 +327,7 @@ namespace Cyrerio.Application.View
                     }
                     break;
                 case Keys.Down:
-                    if(!String.IsNullOrEmpty(EditBox.Text) && int.Parse(EditBox.Text) > (this.Parent as SpacingCtrl).SliderBar.MinValue)
+                    if(int.TryParse(EditBox.Text, out _) && int.Parse(EditBox.Text) > (this.Parent as SpacingCtrl).SliderBar.MinValue)
                     {
                         EditBox.Text = (int.Parse(EditBox.Text) - 1).ToString();
                         Text_EditBox.Text = EditBox.Text;
@@ -343,13 +343,13 @@ namespace Cyrerio.Application.View
             EditBox_LostFocus();
         }
         /// <summary>
-        /// Empty input blanks the label. Otherwise the value is clamped to the slider range and
-        /// given "pt": 150 becomes "100pt". CanSpaced is set first so the label change applies the
-        /// spacing.
+        /// Empty or non-numeric input blanks the label. Otherwise the value is clamped to the
+        /// slider range and given "pt": 150 becomes "100pt". CanSpaced is set first so the label
+        /// change applies the spacing.
         /// </summary>
         private void EditBox_LostFocus()
         {
-            if (String.IsNullOrEmpty(EditBox.Text))
+            if (!int.TryParse(EditBox.Text, out _))
                 Text_EditBox.Text = "";
             else
             {

@@ -466,13 +466,18 @@ namespace Cyrerio.Application.View
         /// </summary>
         private void UndoRedo()
         {
+            int startMemo = SelectionStart;
+            int lengthMemo = SelectionLength;
             string selectedRtf = SelectedRtf;
             #region # 줄 맨앞에서 undo 하면 다른 줄 행간 변경되는 현상 해결
             // An empty selection at a line start would read the spacing of a neighbouring
-            // paragraph. The whole caret line is selected first so its own paragraph is read.
+            // paragraph. The caret line, up to its paragraph's end, is selected first so its own
+            // paragraph is read; the caret comes back at the end.
             if(SelectionLength == 0 && Lines.Length != 0)
             {
-                Select(GetFirstCharIndexFromLine(GetLineFromCharIndex(SelectionStart)), Lines[GetLineFromCharIndex(SelectionStart)].Length);
+                int lineStart = GetFirstCharIndexFromLine(GetLineFromCharIndex(SelectionStart));
+                int paragraphEnd = Text.IndexOf('\n', lineStart);
+                Select(lineStart, (paragraphEnd < 0 ? TextLength : paragraphEnd) - lineStart);
                 selectedRtf = SelectedRtf;
             }
             #endregion
@@ -485,6 +490,7 @@ namespace Cyrerio.Application.View
                 (((Parent as CtrlLayersView).Parent) as CyrerioForm).MenuCtrl.SliderButtonX = SelectionFont_GetHeight(SelectionStart, SelectionStart + SelectionLength);
 
             (((Parent as CtrlLayersView).Parent) as CyrerioForm).MenuCtrl.Set_EditText = (((Parent as CtrlLayersView).Parent) as CyrerioForm).MenuCtrl.SliderButtonX.ToString();
+            Select(startMemo, lengthMemo);
         }
         #endregion
 
@@ -591,7 +597,9 @@ namespace Cyrerio.Application.View
             {
                 // With no selection, the toggle applies to the caret's insertion format only.
                 Select(SelectionStart, 0);
-                if ((SelectionFont.Style & fontStyle) == 0)
+                if (fontStyle == FontStyle.Regular)
+                    SelectionFont = new Font(SelectionFont, FontStyle.Regular);
+                else if ((SelectionFont.Style & fontStyle) == 0)
                     SelectionFont = new Font(SelectionFont, SelectionFont.Style | fontStyle);
                 else
                     SelectionFont = new Font(SelectionFont, SelectionFont.Style & ~fontStyle);
@@ -730,6 +738,8 @@ namespace Cyrerio.Application.View
                     Select(Math.Max(GetFirstCharIndexFromLine(i),0), 1);
                     list.Add(Get_SpacingValue(SelectedRtf));
                 }
+                // The heights below are read over the whole selection, not the last sample.
+                Select(startMemo, lasttMemo - startMemo);
                 for (int i = 1; i < list.Count; i++)
                 {
                     if (list[0] != list[i])
@@ -828,9 +838,9 @@ namespace Cyrerio.Application.View
                 int result;
                 int number_AfterStr = rtf.IndexOf(str, 1) + str.Length;
                 int numberCount = 0;
-                // For a fixed spacing, one character after "sl" is skipped before the digits are
-                // read. For a multiple spacing, the digits start right after "sl".
-                if (!Multiple_Spaced(rtf)) number_AfterStr++;
+                // An exact spacing is written negative, so its minus sign is skipped before the
+                // digits are read. An "at least" or multiple spacing starts right after "sl".
+                if (!Multiple_Spaced(rtf) && rtf[number_AfterStr] == '-') number_AfterStr++;
                 int temp = number_AfterStr;
 
                 while (Regex.IsMatch(rtf[temp].ToString(),"[0-9]")) // 숫자 체크
