@@ -169,7 +169,7 @@ namespace Cyrerio.Application.Module
                         // returns them.
                         writer.WriteValue(item.Value);
                     }
-                    writer.WriteEndAsync();
+                    writer.WriteEnd();
 
                     writer.Close();
                 }
