@@ -92,10 +92,10 @@ namespace Cyrerio.Application
             // 右に移動しすぎ？
             if ((newLocation.X + imageSize.Width) > screen.Bounds.Right)
             {
-                // Only the axis that overflows is reset. For example, with a right edge of 1920,
-                // an old X of 1800 and a width of 100, 1830+100 > 1920, so X becomes 0 while Y
-                // keeps its step.
-                newLocation.X = 0;
+                // Only the axis that overflows is reset, to the screen's own edge. For example,
+                // with bounds from 0 to 1920, an old X of 1800 and a width of 100, 1830+100 > 1920,
+                // so X becomes 0 while Y keeps its step.
+                newLocation.X = screen.Bounds.Left;
             }
 
             // 下に移動しすぎ？
@@ -103,7 +103,7 @@ namespace Cyrerio.Application
             {
                 // This is screen.Bounds.Bottom, not the working area, so the taskbar is not
                 // subtracted from the limit.
-                newLocation.Y = 0;
+                newLocation.Y = screen.Bounds.Top;
             }
 
             return newLocation;

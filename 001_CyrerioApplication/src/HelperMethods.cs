@@ -211,10 +211,11 @@ namespace Cyrerio.Application
                 if (layerViewModel.TemplateLayer.ImageByte != null && layerViewModel.TemplateLayer.ImageByte.Length != 0)
                 {
                     // The template is stretched to the whole bitmap.
-                    g.DrawImage(
-                        ImageProcessor.ByteToImage(layerViewModel.TemplateLayer.ImageByte),
-                        Rectangle.Round(bit.GetBounds(ref unit))
-                    );
+                    using (Image template = ImageProcessor.ByteToImage(layerViewModel.TemplateLayer.ImageByte))
+                        g.DrawImage(
+                            template,
+                            Rectangle.Round(bit.GetBounds(ref unit))
+                        );
                 }
 
                 foreach (var layer in layerViewModel.Layers)
@@ -232,10 +233,11 @@ namespace Cyrerio.Application
                             )
                         );
 
-                        g.DrawImage(
-                            ImageProcessor.ByteToImage((layer as ImageLayerModel).ImageByte),
-                            bound
-                        );
+                        using (Image image = ImageProcessor.ByteToImage((layer as ImageLayerModel).ImageByte))
+                            g.DrawImage(
+                                image,
+                                bound
+                            );
                     }
                 }
 

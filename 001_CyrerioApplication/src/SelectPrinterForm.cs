@@ -113,6 +113,11 @@ namespace Cyrerio.Application
                 {
                     this.PrinterListView.SmallImageList.Images.Add(Resources.icon_list_cyrerio_mini);
                 }
+                else
+                {
+                    // No icon of its own (the mercury): the cyrerio icon keeps the rows in step.
+                    this.PrinterListView.SmallImageList.Images.Add(Resources.icon_list_cyrerio);
+                }
 
                 // The image index i assumes exactly one icon was added above for each printer, in
                 // list order, so row i shows icon i.
@@ -174,6 +179,11 @@ namespace Cyrerio.Application
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            // The constructor's image list belongs to no container, so it goes here.
+            if (disposing)
+            {
+                this.PrinterListView.SmallImageList?.Dispose();
             }
             base.Dispose(disposing);
         }

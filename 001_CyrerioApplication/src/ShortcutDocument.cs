@@ -85,6 +85,8 @@ namespace Cyrerio.Application
                 // start at 0, 21, … up to 273.
                 drawPoint.Offset(0, 21);
             }
+            drawFont.Dispose();
+            drawBrush.Dispose();
         }
 
         #region コンポーネント デザイナーで生成されたコード

@@ -269,6 +269,9 @@ namespace Cyrerio.Application
 
             //「その他」ボタンを表示・非表示
             Button_More.Visible = IsVisible;
+            // The utility buttons show again, so More starts over from its first half.
+            Button_More.BackgroundImage = Resources.icon_more_right;
+            Button_More_IsClick = false;
 
             //縮小時のメニューボタンを非表示
             Button_MenuMore.Visible = false;
@@ -307,8 +310,8 @@ namespace Cyrerio.Application
             Button_ScreenShot.Visible = !IsVisible;
             Button_Print.Visible = !IsVisible;
             Count_Print.Visible = !IsVisible;
-            // More stays hidden in both states of this layout. Whether it was toggled open is not
-            // reset, so the next click on More may start from the other side.
+            // More stays hidden in both states of this layout; ChangeShortMenu resets its toggle
+            // when it shows More again.
             Button_More.Visible = false;
 
             //縮小時のメニューボタンを表示・非表示

@@ -122,8 +122,9 @@ namespace Cyrerio.Application.Module
         {
             switch (paperType)
             {
-                // Each value is the millimetre size times 0.0354330708661; for example 80 gives
-                // 2.8346… and 104 gives 3.7795….
+                // Each value is the printable side of one of the seven default papers in inches
+                // (PaperModel.Inch72mm and the others), so GetDefaultPaper knows it: 80 gives 72 mm,
+                // 104 gives 96 mm, 56 gives 48 mm, and the index paper's 20 gives 20 mm.
                 case "p80x80mm":
                     memoViewModel.CurrentPaper = new PaperModel(2.83464566929134, 2.83464566929134);
                     break;
