@@ -61,7 +61,7 @@ namespace Cyrerio.AMPV.Model
             {
                 // Each set appends a new entry rather than replacing one, so MacAddress, LastDate
                 // and RetrySendFailed must be added in the same order to stay aligned by Index.
-                Settings.Default.MacAddress.Add(value.ToString());
+                Settings.Default.MacAddress.Add(value);
                 Settings.Default.Save();
             }
         }

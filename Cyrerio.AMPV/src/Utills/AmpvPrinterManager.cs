@@ -1,7 +1,6 @@
 using Cyrerio.AMPV.Model;
 using Cyrerio.Usb.Dll.Structures;
 using System;
-using System.Linq;
 using System.Management;
 
 namespace Cyrerio.AMPV.Utills
@@ -28,7 +27,7 @@ namespace Cyrerio.AMPV.Utills
                     // below, since a renamed queue or a longer model name can also match.
                     using (var wmiSearcher = new ManagementObjectSearcher($"SELECT * from Win32_Printer WHERE Name LIKE '%{driverName}%'"))
                     {
-                        foreach (ManagementObject mobj in wmiSearcher.Get().Cast<ManagementObject>())
+                        foreach (ManagementObject mobj in wmiSearcher.Get())
                         {
                             // Throws if DriverName is null; the catch turns that into a not-idle
                             // result.
@@ -57,9 +56,7 @@ namespace Cyrerio.AMPV.Utills
         {
             // Convert.ToInt32 returns 0 for a null status, which matches no enum member and so
             // counts as not idle.
-            var extenedPrinterStatus = Convert.ToInt32(value);
-            var printerStatus = (ExtendedPrinterStatus)extenedPrinterStatus;
-            return printerStatus;
+            return (ExtendedPrinterStatus)Convert.ToInt32(value);
         }
 
         private static string GetDriverName(CyrerioType type)
