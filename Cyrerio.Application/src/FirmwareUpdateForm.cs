@@ -417,8 +417,8 @@ namespace Cyrerio.Application
         protected override void WndProc(ref Message m)
         {
             // Default processing must run first so that m.Result holds the normal hit-test result;
-            // only a result of 0x01 is rewritten to 0x02, and every other result passes through
-            // unchanged.
+            // only a result of 0x01 is rewritten to HT_CAPTION, and every other result passes
+            // through unchanged.
             base.WndProc(ref m);
 
             switch (m.Msg)
@@ -426,7 +426,7 @@ namespace Cyrerio.Application
                 case (int)WinMsg.WM_NCHITTEST:
                     if ((int)m.Result == 0x01)
                     {
-                        m.Result = (IntPtr)0x02;
+                        m.Result = (IntPtr)WinMsg.HT_CAPTION;
                     }
                     return;
             }

@@ -126,25 +126,25 @@ namespace Cyrerio.Application.Module
                 // (PaperModel.Inch72mm and the others), so GetDefaultPaper knows it: 80 gives 72 mm,
                 // 104 gives 96 mm, 56 gives 48 mm, and the index paper's 20 gives 20 mm.
                 case "p80x80mm":
-                    memoViewModel.CurrentPaper = new PaperModel(2.83464566929134, 2.83464566929134);
+                    memoViewModel.CurrentPaper = new PaperModel(PaperModel.Inch72mm, PaperModel.Inch72mm);
                     break;
                 case "p80x104mm":
-                    memoViewModel.CurrentPaper = new PaperModel(2.83464566929134, 3.77952755905512);
+                    memoViewModel.CurrentPaper = new PaperModel(PaperModel.Inch72mm, PaperModel.Inch96mm);
                     break;
                 case "p104x80mm":
-                    memoViewModel.CurrentPaper = new PaperModel(3.77952755905512, 2.83464566929134);
+                    memoViewModel.CurrentPaper = new PaperModel(PaperModel.Inch96mm, PaperModel.Inch72mm);
                     break;
                 case "p80x56mm":
-                    memoViewModel.CurrentPaper = new PaperModel(2.83464566929134, 1.88976377952756);
+                    memoViewModel.CurrentPaper = new PaperModel(PaperModel.Inch72mm, PaperModel.Inch48mm);
                     break;
                 case "p56x80mm":
-                    memoViewModel.CurrentPaper = new PaperModel(1.88976377952756, 2.83464566929134);
+                    memoViewModel.CurrentPaper = new PaperModel(PaperModel.Inch48mm, PaperModel.Inch72mm);
                     break;
                 case "p80x20mm":
-                    memoViewModel.CurrentPaper = new PaperModel(2.83464566929134, 0.78740157480315);
+                    memoViewModel.CurrentPaper = new PaperModel(PaperModel.Inch72mm, PaperModel.Inch20mm);
                     break;
                 case "p20x80mm":
-                    memoViewModel.CurrentPaper = new PaperModel(0.78740157480315, 2.83464566929134);
+                    memoViewModel.CurrentPaper = new PaperModel(PaperModel.Inch20mm, PaperModel.Inch72mm);
                     break;
                 default:
                     break;

@@ -71,13 +71,13 @@ namespace Cyrerio.Application.Module
 		}
 
 		/// <summary>
-		/// Width or height missing or null falls back to 2.83464566929134. The paper model is only
+		/// Width or height missing or null falls back to 72 mm. The paper model is only
 		/// built once the closing brace of Paper is reached.
 		/// </summary>
 		private void ReadPaperSize(ref JsonTextReader jsonReader)
 		{
-			double? width = 2.83464566929134;
-			double? height = 2.83464566929134;
+			double? width = PaperModel.Inch72mm;
+			double? height = PaperModel.Inch72mm;
 
 			while (jsonReader.Read())
 			{
@@ -96,7 +96,7 @@ namespace Cyrerio.Application.Module
 				}
 				else if (jsonReader.TokenType == JsonToken.EndObject)
 				{
-					memoViewModel.CurrentPaper = new PaperModel(width ?? 2.83464566929134, height ?? 2.83464566929134);
+					memoViewModel.CurrentPaper = new PaperModel(width ?? PaperModel.Inch72mm, height ?? PaperModel.Inch72mm);
 					break;
 				}
 			}

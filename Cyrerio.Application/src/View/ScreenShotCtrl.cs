@@ -13,7 +13,7 @@ namespace Cyrerio.Application.View
         {
             BackColor = Color.DarkGray;
             Margin = new Padding(0);
-            Size = new Size(312, 31);
+            Size = new Size(312, MenuCtrl.MenuHeight);
             Controls.Add(new Label
             {
                 Dock = DockStyle.Fill,

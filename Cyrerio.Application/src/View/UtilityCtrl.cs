@@ -18,7 +18,7 @@ namespace Cyrerio.Application.View
         {
             BackColor = Color.DarkGray;
             Margin = new Padding(0);
-            Size = new Size(312, 31);
+            Size = new Size(312, MenuCtrl.MenuHeight);
 
             AddButton(Messages.Tip_Save, Resources.icon_menu_save_dark, (sender, e) =>
             {
@@ -63,7 +63,7 @@ namespace Cyrerio.Application.View
                 FlatStyle = FlatStyle.Flat,
                 Location = new Point((Width - width * count) / 2 + Controls.Count * width, 0),
                 Margin = new Padding(0),
-                Size = new Size(width, 31),
+                Size = new Size(width, MenuCtrl.MenuHeight),
                 AccessibleName = tip,
                 UseVisualStyleBackColor = false
             };
