@@ -70,7 +70,7 @@ namespace Cyrerio.Application
                 ConfigManager = new Module.ConfigManager();
 
                 // ToString(3) keeps major.minor.build, for example "1.4.2".
-                MainLogger.RecordLog(LogLevel.TRACE, String.Format("Application version " + AssemblyName.GetAssemblyName(Assembly.GetExecutingAssembly().Location).Version.ToString(3)), null);
+                MainLogger.RecordLog(LogLevel.TRACE, "Application version " + AssemblyName.GetAssemblyName(Assembly.GetExecutingAssembly().Location).Version.ToString(3), null);
                 MainLogger.RecordLog(LogLevel.TRACE, String.Format("Current Culture: {0}", System.Windows.Forms.Application.CurrentCulture), null);
 
                 // This must be called before any window is created, so it has to stay ahead of

@@ -258,8 +258,8 @@ namespace Cyrerio.Application
         {
             var paper = Form.CurrentPaper.PixelSize;
             double scale = Math.Min(1.0, Math.Min((double)paper.X / image.Width, (double)paper.Y / image.Height));
-            var size = ((int)(image.Width * scale), (int)(image.Height * scale));
-            var place = (Math.Max(0, Math.Min(location.X, paper.X - size.Item1)), Math.Max(0, Math.Min(location.Y, paper.Y - size.Item2)));
+            (int X, int Y) size = ((int)(image.Width * scale), (int)(image.Height * scale));
+            var place = (Math.Max(0, Math.Min(location.X, paper.X - size.X)), Math.Max(0, Math.Min(location.Y, paper.Y - size.Y)));
             LayerViewModel.AddImageLayer(place, size, ImageProcessor.ImageToByte(image));
         }
 

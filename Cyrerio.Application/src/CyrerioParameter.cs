@@ -86,7 +86,7 @@ namespace Cyrerio.Application
         public static Point GetNextLocation(Screen screen, PaperModel paperType, Point oldLocation)
         {
             // PixelSize is read as (width, height) of the memo image.
-            Size imageSize = new Size(paperType.PixelSize.Item1, paperType.PixelSize.Item2);
+            Size imageSize = new Size(paperType.PixelSize.X, paperType.PixelSize.Y);
             Point newLocation = new Point(oldLocation.X + delta, oldLocation.Y + delta);
 
             // 右に移動しすぎ？

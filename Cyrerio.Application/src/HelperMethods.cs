@@ -220,20 +220,20 @@ namespace Cyrerio.Application
 
                 foreach (var layer in layerViewModel.Layers)
                 {
-                    if (layer is ImageLayerModel)
+                    if (layer is ImageLayerModel imageLayer)
                     {
                         RectangleF bound = new RectangleF(
                             new PointF(
-                                (layer as ImageLayerModel).Location.X,
-                                (layer as ImageLayerModel).Location.Y
+                                imageLayer.Location.X,
+                                imageLayer.Location.Y
                             ),
                             new SizeF(
-                                (layer as ImageLayerModel).Size.X,
-                                (layer as ImageLayerModel).Size.Y
+                                imageLayer.Size.X,
+                                imageLayer.Size.Y
                             )
                         );
 
-                        using (Image image = ImageProcessor.ByteToImage((layer as ImageLayerModel).ImageByte))
+                        using (Image image = ImageProcessor.ByteToImage(imageLayer.ImageByte))
                             g.DrawImage(
                                 image,
                                 bound
@@ -288,16 +288,16 @@ namespace Cyrerio.Application
             {
                 if (rule.IdentityReference.ToString() == currnetSID || currentUser.Groups.Contains(rule.IdentityReference))
                 {
-                    if (((FileSystemAccessRule)rule).FileSystemRights.HasFlag(FileSystemRights.Read) ||
-                        ((FileSystemAccessRule)rule).FileSystemRights.HasFlag(FileSystemRights.ReadAttributes) ||
-                        ((FileSystemAccessRule)rule).FileSystemRights.HasFlag(FileSystemRights.ReadData))
+                    if (rule.FileSystemRights.HasFlag(FileSystemRights.Read) ||
+                        rule.FileSystemRights.HasFlag(FileSystemRights.ReadAttributes) ||
+                        rule.FileSystemRights.HasFlag(FileSystemRights.ReadData))
                     {
                         if (rule.AccessControlType == AccessControlType.Deny) { return false; }
                     }
 
-                    if (((FileSystemAccessRule)rule).FileSystemRights.HasFlag(FileSystemRights.Read) &&
-                        ((FileSystemAccessRule)rule).FileSystemRights.HasFlag(FileSystemRights.ReadAttributes) &&
-                        ((FileSystemAccessRule)rule).FileSystemRights.HasFlag(FileSystemRights.ReadData) &&
+                    if (rule.FileSystemRights.HasFlag(FileSystemRights.Read) &&
+                        rule.FileSystemRights.HasFlag(FileSystemRights.ReadAttributes) &&
+                        rule.FileSystemRights.HasFlag(FileSystemRights.ReadData) &&
                         rule.AccessControlType == AccessControlType.Allow) { isReadable = true; }
                 }
             }
@@ -323,20 +323,20 @@ namespace Cyrerio.Application
             {
                 if (rule.IdentityReference.ToString() == currnetSID || currentUser.Groups.Contains(rule.IdentityReference))
                 {
-                    if (((FileSystemAccessRule)rule).FileSystemRights.HasFlag(FileSystemRights.Write) ||
-                        ((FileSystemAccessRule)rule).FileSystemRights.HasFlag(FileSystemRights.WriteAttributes) ||
-                        ((FileSystemAccessRule)rule).FileSystemRights.HasFlag(FileSystemRights.WriteData) ||
-                        ((FileSystemAccessRule)rule).FileSystemRights.HasFlag(FileSystemRights.AppendData) ||
-                        ((FileSystemAccessRule)rule).FileSystemRights.HasFlag(FileSystemRights.WriteData))
+                    if (rule.FileSystemRights.HasFlag(FileSystemRights.Write) ||
+                        rule.FileSystemRights.HasFlag(FileSystemRights.WriteAttributes) ||
+                        rule.FileSystemRights.HasFlag(FileSystemRights.WriteData) ||
+                        rule.FileSystemRights.HasFlag(FileSystemRights.AppendData) ||
+                        rule.FileSystemRights.HasFlag(FileSystemRights.WriteData))
                     {
                         if (rule.AccessControlType == AccessControlType.Deny) { return false; }
                     }
 
-                    if (((FileSystemAccessRule)rule).FileSystemRights.HasFlag(FileSystemRights.Write) &&
-                        ((FileSystemAccessRule)rule).FileSystemRights.HasFlag(FileSystemRights.WriteAttributes) &&
-                        ((FileSystemAccessRule)rule).FileSystemRights.HasFlag(FileSystemRights.WriteData) &&
-                        ((FileSystemAccessRule)rule).FileSystemRights.HasFlag(FileSystemRights.AppendData) &&
-                        ((FileSystemAccessRule)rule).FileSystemRights.HasFlag(FileSystemRights.WriteData) &&
+                    if (rule.FileSystemRights.HasFlag(FileSystemRights.Write) &&
+                        rule.FileSystemRights.HasFlag(FileSystemRights.WriteAttributes) &&
+                        rule.FileSystemRights.HasFlag(FileSystemRights.WriteData) &&
+                        rule.FileSystemRights.HasFlag(FileSystemRights.AppendData) &&
+                        rule.FileSystemRights.HasFlag(FileSystemRights.WriteData) &&
                         rule.AccessControlType == AccessControlType.Allow) { isWriteable = true; }
                 }
             }
@@ -370,7 +370,7 @@ namespace Cyrerio.Application
         {
             // The box is shown on a pool thread, so the caller continues at once and never sees
             // which button was pressed.
-            var task = System.Threading.Tasks.Task.Factory.StartNew(() => System.Windows.Forms.MessageBox.Show(message, caption, messageBoxButtons));
+            System.Threading.Tasks.Task.Factory.StartNew(() => System.Windows.Forms.MessageBox.Show(message, caption, messageBoxButtons));
         }
 
         private static float Truncate2Digits(float value)

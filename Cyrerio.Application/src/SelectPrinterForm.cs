@@ -94,8 +94,8 @@ namespace Cyrerio.Application
             bool isSelectedItem = false;
             // The printer list is copied to an array, so the indices used here and in
             // ConfirmButton_Click refer to one fixed order.
-            this.PrinterList = new List<PrinterInformation>(App.PrinterManager.GetPrinterList()).ToArray();
-            var deviceCount = this.PrinterList.Count();
+            this.PrinterList = App.PrinterManager.GetPrinterList().ToArray();
+            var deviceCount = this.PrinterList.Count;
 
             // Redrawing is paused until EndUpdate, so the list is not repainted after every added
             // row.

@@ -279,7 +279,7 @@ namespace Cyrerio.Application
             if (IsVisible)
             {
                 //各ボタンの位置
-                Button_Utility.Location = new System.Drawing.Point(Button_New.Location.X + (int)(Width - (Button_Utility.Width + Button_EditMode.Width + Button_ScreenShot.Width + Button_More.Width)) / 2, 0);
+                Button_Utility.Location = new System.Drawing.Point(Button_New.Location.X + (Width - (Button_Utility.Width + Button_EditMode.Width + Button_ScreenShot.Width + Button_More.Width)) / 2, 0);
                 Button_EditMode.Location = new System.Drawing.Point(Button_Utility.Location.X + Button_Utility.Width, 0);
                 Button_ScreenShot.Location = new System.Drawing.Point(Button_EditMode.Location.X + Button_EditMode.Width, 0);
                 Button_More.Location = new System.Drawing.Point(Button_ScreenShot.Location.X + Button_ScreenShot.Width, 0);
@@ -287,7 +287,7 @@ namespace Cyrerio.Application
             else
             {
                 //各ボタンの位置
-                Button_Utility.Location = new System.Drawing.Point(Button_New.Location.X + (int)(Width - (Button_Utility.Width + Button_EditMode.Width + Button_ScreenShot.Width + Button_Print.Width + Count_Print.Width)) / 2, 0);
+                Button_Utility.Location = new System.Drawing.Point(Button_New.Location.X + (Width - (Button_Utility.Width + Button_EditMode.Width + Button_ScreenShot.Width + Button_Print.Width + Count_Print.Width)) / 2, 0);
                 Button_EditMode.Location = new System.Drawing.Point(Button_Utility.Location.X + Button_Utility.Width, 0);
                 Button_ScreenShot.Location = new System.Drawing.Point(Button_EditMode.Location.X + Button_EditMode.Width, 0);
                 Button_Print.Location = new System.Drawing.Point(Button_ScreenShot.Location.X + Button_ScreenShot.Width, 0);
@@ -322,7 +322,7 @@ namespace Cyrerio.Application
             if (!IsVisible)
             {
                 //各ボタンの位置
-                Button_Utility.Location = new System.Drawing.Point(Button_New.Location.X + (int)(Width - (Button_Utility.Width + Button_EditMode.Width + Button_ScreenShot.Width + Button_Print.Width + Count_Print.Width)) / 2, 0);
+                Button_Utility.Location = new System.Drawing.Point(Button_New.Location.X + (Width - (Button_Utility.Width + Button_EditMode.Width + Button_ScreenShot.Width + Button_Print.Width + Count_Print.Width)) / 2, 0);
                 Button_EditMode.Location = new System.Drawing.Point(Button_Utility.Location.X + Button_Utility.Width, 0);
                 Button_ScreenShot.Location = new System.Drawing.Point(Button_EditMode.Location.X + Button_EditMode.Width, 0);
                 Button_Print.Location = new System.Drawing.Point(Button_ScreenShot.Location.X + Button_ScreenShot.Width, 0);
@@ -425,7 +425,7 @@ namespace Cyrerio.Application
                 Count_Print.Visible = true;
 
                 //ボタン位置移動(左移動)
-                Button_More.Location = new System.Drawing.Point(Button_New.Location.X + (int)(this.Width - (Button_More.Width + Button_Print.Width + Count_Print.Width)) / 2, 0);
+                Button_More.Location = new System.Drawing.Point(Button_New.Location.X + (this.Width - (Button_More.Width + Button_Print.Width + Count_Print.Width)) / 2, 0);
                 Button_Print.Location = new System.Drawing.Point(Button_More.Location.X + Button_More.Width, 0);
                 Count_Print.Location = new System.Drawing.Point(Button_Print.Location.X + Button_Print.Width, 0);
 

@@ -45,7 +45,7 @@ namespace Cyrerio.Application.Module
             {
                 // The file goes in the root folder, named by the title; a file with the same name
                 // is overwritten.
-                var updated = await DropboxClient.Files.UploadAsync(
+                await DropboxClient.Files.UploadAsync(
                     path: "/" + title + ".png",
                     mode: Dropbox.Api.Files.WriteMode.Overwrite.Instance,
                     body: memory);

@@ -29,7 +29,7 @@ namespace Cyrerio.Application.Module
 				{
 					if (jsonReader.TokenType == JsonToken.PropertyName && (jsonReader.Value as string).Equals("Version"))
 					{
-						version = jsonReader.ReadAsInt32() ?? throw new JsonReaderException("'Version' cannot be null"); ;
+						version = jsonReader.ReadAsInt32() ?? throw new JsonReaderException("'Version' cannot be null");
 						if (version == 1)
 						{
 							memoReader = new MemoReaderV1(ref memoViewModel, ref layerViewModel);

@@ -196,10 +196,10 @@ namespace Cyrerio.Application.Module
                     switch (jsonReader.Value as string)
                     {
                         case "x":
-                            templateLayerModel.Location.Item1 = jsonReader.ReadAsInt32().GetValueOrDefault();
+                            templateLayerModel.Location.X = jsonReader.ReadAsInt32().GetValueOrDefault();
                             break;
                         case "y":
-                            templateLayerModel.Location.Item2 = jsonReader.ReadAsInt32().GetValueOrDefault();
+                            templateLayerModel.Location.Y = jsonReader.ReadAsInt32().GetValueOrDefault();
                             break;
                         case "image":
                             templateLayerModel.ImageByte = ReadImage(ref jsonReader);
@@ -230,17 +230,17 @@ namespace Cyrerio.Application.Module
                             // Saved image positions are 12 larger than the model location, so 30
                             // becomes 18; a null value stays null through the subtraction and
                             // becomes 0.
-                            imageLayerModel.Location.Item1 = (jsonReader.ReadAsInt32() - 12).GetValueOrDefault();
+                            imageLayerModel.Location.X = (jsonReader.ReadAsInt32() - 12).GetValueOrDefault();
                             break;
                         case "y":
-                            imageLayerModel.Location.Item2 = (jsonReader.ReadAsInt32() - 12).GetValueOrDefault();
+                            imageLayerModel.Location.Y = (jsonReader.ReadAsInt32() - 12).GetValueOrDefault();
                             break;
                         case "width":
                             // Size is read unchanged; only the position is shifted.
-                            imageLayerModel.Size.Item1 = jsonReader.ReadAsInt32().GetValueOrDefault();
+                            imageLayerModel.Size.X = jsonReader.ReadAsInt32().GetValueOrDefault();
                             break;
                         case "height":
-                            imageLayerModel.Size.Item2 = jsonReader.ReadAsInt32().GetValueOrDefault();
+                            imageLayerModel.Size.Y = jsonReader.ReadAsInt32().GetValueOrDefault();
                             break;
                         case "image":
                             imageLayerModel.ImageByte = ReadImage(ref jsonReader);
@@ -268,10 +268,10 @@ namespace Cyrerio.Application.Module
                     switch (jsonReader.Value as string)
                     {
                         case "x":
-                            textLayerModel.Location.Item1 = jsonReader.ReadAsInt32().GetValueOrDefault();
+                            textLayerModel.Location.X = jsonReader.ReadAsInt32().GetValueOrDefault();
                             break;
                         case "y":
-                            textLayerModel.Location.Item2 = jsonReader.ReadAsInt32().GetValueOrDefault();
+                            textLayerModel.Location.Y = jsonReader.ReadAsInt32().GetValueOrDefault();
                             break;
                         case "text":
                             // Both text and rtf are kept; neither is derived from the other here.

@@ -255,8 +255,7 @@ namespace Cyrerio.Application.View
             // Scales the pixel size so the font's line spacing equals FixedHeight. For example,
             // with an em height of 2048 and a line spacing of 2560, 14 * 2048 / 2560 gives 11.2px.
             float percentFactor = (FixedHeight * originalLineSpacing) / originalTotalHeight;
-            Font font = new Font(fnt.FontFamily, percentFactor, fnt.Style, GraphicsUnit.Pixel);
-            return font;
+            return new Font(fnt.FontFamily, percentFactor, fnt.Style, GraphicsUnit.Pixel);
         }
         /// <summary>
         /// Passes focus to the parent so key handling stays with SpacingCtrl instead of the button.

@@ -33,7 +33,7 @@ namespace Cyrerio.Application.View
                 {
                     layerModel = value as TextLayerModel;
 
-                    Location = new Point(layerModel.Location.Item1, layerModel.Location.Item2);
+                    Location = new Point(layerModel.Location.X, layerModel.Location.Y);
                     Text = layerModel.Text;
                     // Rtf is assigned after Text and replaces it, so the formatted content wins.
                     Rtf = layerModel.Rtf;
@@ -221,7 +221,7 @@ namespace Cyrerio.Application.View
 
             // The default font from the settings replaces the designer font only when enabled.
             if (Properties.Settings.Default.EnableDefaultFont)
-                Font = new Font(Properties.Settings.Default.DefaultFontName, (float)Properties.Settings.Default.DefaultFontSize);
+                Font = new Font(Properties.Settings.Default.DefaultFontName, Properties.Settings.Default.DefaultFontSize);
 
             (this.Parent as CtrlLayersView).LayerViewModel.SpacingChanged += TextLayerView_SpacingChanged;
         }

@@ -41,7 +41,7 @@ namespace Cyrerio.Application.ViewModel
 
         public void SettingSpacing(byte rule, int value)
         {
-            TextLayer.SetSpacing(rule, value); ;
+            TextLayer.SetSpacing(rule, value);
             SpacingChanged?.Invoke(this, new SpacingEventArgs(TextLayer));
 
         }
