@@ -56,7 +56,7 @@ namespace Cyrerio.Application
             // Set before switching menus so that the next Menu_Leave returns once without
             // switching to the title menu.
             this.isPreventLeave = true;
-            BackToUtilityMenu(MenuCtrl.MenuList.Utility);
+            BackToMenu(MenuCtrl.MenuList.Utility);
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace Cyrerio.Application
             PaperModel.PaperSizeType(104, 80);
             (Parent as MenuCtrl).ChangePaperType();
             this.isPreventLeave = true;
-            BackToUtilityMenu(MenuCtrl.MenuList.Utility);
+            BackToMenu(MenuCtrl.MenuList.Utility);
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace Cyrerio.Application
             PaperModel.PaperSizeType(56, 80);
             (Parent as MenuCtrl).ChangePaperType();
             this.isPreventLeave = true;
-            BackToUtilityMenu(MenuCtrl.MenuList.Utility);
+            BackToMenu(MenuCtrl.MenuList.Utility);
         }
         
         /// <summary>
@@ -97,7 +97,7 @@ namespace Cyrerio.Application
             this.isPreventLeave = false;
             // This handler sends the menu to the title menu instead of the utility menu, and
             // leaves the flag false.
-            BackToUtilityMenu(MenuCtrl.MenuList.Title);
+            BackToMenu(MenuCtrl.MenuList.Title);
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace Cyrerio.Application
             PaperModel.PaperSizeType(80, 104);
             (Parent as MenuCtrl).ChangePaperType();
             this.isPreventLeave = true;
-            BackToUtilityMenu(MenuCtrl.MenuList.Utility);
+            BackToMenu(MenuCtrl.MenuList.Utility);
         }
 
         /// <summary>
@@ -123,7 +123,7 @@ namespace Cyrerio.Application
             PaperModel.PaperSizeType(80, 56);
             (Parent as MenuCtrl).ChangePaperType();
             this.isPreventLeave = true;
-            BackToUtilityMenu(MenuCtrl.MenuList.Utility);
+            BackToMenu(MenuCtrl.MenuList.Utility);
         }
 
         /// <summary>
@@ -136,13 +136,13 @@ namespace Cyrerio.Application
             PaperModel.PaperSizeType(80, 28);
             (Parent as MenuCtrl).ChangePaperType();
             this.isPreventLeave = true;
-            BackToUtilityMenu(MenuCtrl.MenuList.Utility);
+            BackToMenu(MenuCtrl.MenuList.Utility);
         }
 
         /// <summary>
         /// 指定したメニューに切り替える
         /// </summary>
-        private void BackToUtilityMenu(MenuCtrl.MenuList menu)
+        private void BackToMenu(MenuCtrl.MenuList menu)
         {
             (Parent as MenuCtrl).ChangeSubCtrl(menu);
         }

@@ -117,17 +117,17 @@ namespace Cyrerio.Application.Module
             if (!string.IsNullOrWhiteSpace(ServerVer) && !string.IsNullOrWhiteSpace(AppVer))
             {
                 //  ex) Version  X.X.X => XX.XX.XX format, number can be overed 10
-                string[] sPrev = ServerVer.Split('.');
-                string[] sNext = AppVer.Split('.');
-                for (int i = 0; i < (sPrev.Length > sNext.Length ? sNext.Length : sPrev.Length); i++)
+                string[] serverNumbers = ServerVer.Split('.');
+                string[] appNumbers = AppVer.Split('.');
+                for (int i = 0; i < (serverNumbers.Length > appNumbers.Length ? appNumbers.Length : serverNumbers.Length); i++)
                 {
-                    if (int.Parse(sPrev[i]) > int.Parse(sNext[i]))
+                    if (int.Parse(serverNumbers[i]) > int.Parse(appNumbers[i]))
                     {
                         // Do Update => Server > App version 
                         return true;
                     }
                     //Do not Update
-                    else if (int.Parse(sPrev[i]) < int.Parse(sNext[i])) break;  //  Server < App version
+                    else if (int.Parse(serverNumbers[i]) < int.Parse(appNumbers[i])) break;  //  Server < App version
                 }
             }
             return false;

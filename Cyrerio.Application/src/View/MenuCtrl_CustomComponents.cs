@@ -232,30 +232,30 @@ namespace Cyrerio.Application.View
 
             // BackColor is Transparent (alpha 0), so the hover and press tint gets alpha 20. The
             // alpha must stay at or below 255, or FromArgb throws.
-            Color temp = Color.FromArgb(BackColor.A + 20, BackColor.R, BackColor.G, BackColor.B);
-            Button_ComboBox.FlatAppearance.MouseOverBackColor = temp;
-            Button_ComboBox.FlatAppearance.MouseDownBackColor = temp;
+            Color hoverColor = Color.FromArgb(BackColor.A + 20, BackColor.R, BackColor.G, BackColor.B);
+            Button_ComboBox.FlatAppearance.MouseOverBackColor = hoverColor;
+            Button_ComboBox.FlatAppearance.MouseDownBackColor = hoverColor;
 
             // Only the family and style of this font are used, because ValidateFontHeight replaces
             // the size.
-            Font temp2 = new Font(Text_EditBox.Font.FontFamily, Text_EditBox.Font.Size, Text_EditBox.Font.Style, GraphicsUnit.Pixel);
-            Text_EditBox.Font = ValidateFontHeight(temp2, FixedFontHeight);   //FixedFontHeight = 일정한 폰트 세로길이
-            Font temp3 = new Font(EditBox.Font.FontFamily, EditBox.Font.Size, EditBox.Font.Style, GraphicsUnit.Pixel);
-            EditBox.Font = ValidateFontHeight(temp3, FixedFontHeight);
-            Font temp4 = new Font(ComboBox.Font.FontFamily, ComboBox.Font.Size, ComboBox.Font.Style, GraphicsUnit.Pixel);
-            ComboBox.Font = ValidateFontHeight(temp4, FixedFontHeight);
+            Font labelFont = new Font(Text_EditBox.Font.FontFamily, Text_EditBox.Font.Size, Text_EditBox.Font.Style, GraphicsUnit.Pixel);
+            Text_EditBox.Font = ValidateFontHeight(labelFont, FixedFontHeight);   //FixedFontHeight = 일정한 폰트 세로길이
+            Font editBoxFont = new Font(EditBox.Font.FontFamily, EditBox.Font.Size, EditBox.Font.Style, GraphicsUnit.Pixel);
+            EditBox.Font = ValidateFontHeight(editBoxFont, FixedFontHeight);
+            Font comboBoxFont = new Font(ComboBox.Font.FontFamily, ComboBox.Font.Size, ComboBox.Font.Style, GraphicsUnit.Pixel);
+            ComboBox.Font = ValidateFontHeight(comboBoxFont, FixedFontHeight);
 
             ToolTip_ComboBox.SetToolTip(Button_ComboBox, Properties.Messages.Tip_ComboBox);
             Button_ComboBox.AccessibleName = Properties.Messages.Tip_ComboBox;
         }
         private Font ValidateFontHeight(Font fnt, float FixedHeight)
         {
-            float originalLineSpacing = fnt.FontFamily.GetEmHeight(fnt.Style);
-            float originalTotalHeight = fnt.FontFamily.GetLineSpacing(fnt.Style);
+            float emHeight = fnt.FontFamily.GetEmHeight(fnt.Style);
+            float lineSpacing = fnt.FontFamily.GetLineSpacing(fnt.Style);
             // Scales the pixel size so the font's line spacing equals FixedHeight. For example,
             // with an em height of 2048 and a line spacing of 2560, 14 * 2048 / 2560 gives 11.2px.
-            float percentFactor = (FixedHeight * originalLineSpacing) / originalTotalHeight;
-            return new Font(fnt.FontFamily, percentFactor, fnt.Style, GraphicsUnit.Pixel);
+            float size = (FixedHeight * emHeight) / lineSpacing;
+            return new Font(fnt.FontFamily, size, fnt.Style, GraphicsUnit.Pixel);
         }
         /// <summary>
         /// Passes focus to the parent so key handling stays with SpacingCtrl instead of the button.
@@ -394,23 +394,23 @@ namespace Cyrerio.Application.View
         {
             if (this.Parent is SpacingCtrl)
             {
-                SpacingCtrl parentIsSpacingCtrl = this.Parent as SpacingCtrl;
+                SpacingCtrl spacingCtrl = this.Parent as SpacingCtrl;
 
                 if (Text_EditBox.Text.Equals(Properties.Messages.ComboBox_Auto))
                 {
                     // In Auto mode the slider moves to the parent's height value and single
                     // spacing is applied.
-                    parentIsSpacingCtrl.SliderButton_X = parentIsSpacingCtrl.GetHeightValue();
-                    parentIsSpacingCtrl.Apply_SingleSpacing();
+                    spacingCtrl.SliderButton_X = spacingCtrl.GetHeightValue();
+                    spacingCtrl.Apply_SingleSpacing();
                 }
-                else if (parentIsSpacingCtrl.CanSpaced && !String.IsNullOrEmpty(Text_EditBox.Text))
+                else if (spacingCtrl.CanSpaced && !String.IsNullOrEmpty(Text_EditBox.Text))
                 {
-                    parentIsSpacingCtrl.SliderButton_X = int.Parse(this.Text_EditBox_Text.Replace("pt", ""));
-                    parentIsSpacingCtrl.Apply_Spacing(int.Parse(this.Text_EditBox_Text.Replace("pt", "")));
+                    spacingCtrl.SliderButton_X = int.Parse(this.Text_EditBox_Text.Replace("pt", ""));
+                    spacingCtrl.Apply_Spacing(int.Parse(this.Text_EditBox_Text.Replace("pt", "")));
                 }
                 // CanSpaced is always reset here, so setting it to false suppresses the apply for
                 // exactly one text change.
-                parentIsSpacingCtrl.CanSpaced = true;
+                spacingCtrl.CanSpaced = true;
             }
         }
         private void ComboBox_SelectedIndexChanged(object sender, EventArgs e)

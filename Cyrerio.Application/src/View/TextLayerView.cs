@@ -168,9 +168,9 @@ namespace Cyrerio.Application.View
             {
                 // The plain text is compared before and after an RTF paste. If nothing changed,
                 // the clipboard held no RTF, and a Unicode text paste is tried instead.
-                string oldRtf = Text;
+                string oldText = Text;
                 Paste(DataFormats.GetFormat(DataFormats.Rtf));
-                if (Text.Equals(oldRtf))
+                if (Text.Equals(oldText))
                     Paste(DataFormats.GetFormat(DataFormats.UnicodeText));
 
                 GoogleTracker.SendHitAsync(new GoogleEventHit(GoogleEventCategory.FontEdit, "Paste", "ButtonClick"));
@@ -418,10 +418,10 @@ namespace Cyrerio.Application.View
             else if (e.Control && e.KeyCode == Keys.V)
             {
                 // E_AT-608, E_AGM-1184 UI싱크 문제로 인한 Paste 수정
-                string oldRtf = Text;
+                string oldText = Text;
                 // Same RTF-then-plain-text fallback as the Paste menu item.
                 Paste(DataFormats.GetFormat(DataFormats.Rtf));
-                if (Text.Equals(oldRtf))
+                if (Text.Equals(oldText))
                     Paste(DataFormats.GetFormat(DataFormats.UnicodeText));
 
                 GoogleTracker.SendHitAsync(new GoogleEventHit(GoogleEventCategory.FontEdit, "Paste", "Shortcut"));
@@ -712,7 +712,7 @@ namespace Cyrerio.Application.View
         public void Setting_SelectText_Spacing(string rtf)
         {
             int startMemo = SelectionStart;
-            int lasttMemo = SelectionStart + SelectionLength;
+            int lastMemo = SelectionStart + SelectionLength;
 
             int startLine = GetLineFromCharIndex(startMemo);
             // lastLine is exclusive. A selection with no counted line breaks covers just
@@ -739,22 +739,22 @@ namespace Cyrerio.Application.View
                     list.Add(Get_SpacingValue(SelectedRtf));
                 }
                 // The heights below are read over the whole selection, not the last sample.
-                Select(startMemo, lasttMemo - startMemo);
+                Select(startMemo, lastMemo - startMemo);
                 for (int i = 1; i < list.Count; i++)
                 {
                     if (list[0] != list[i])
                     {
-                        (((Parent as CtrlLayersView).Parent) as CyrerioForm).SettingValue(SelectionFont_GetHeight(startMemo, lasttMemo), Max(list), false);
+                        (((Parent as CtrlLayersView).Parent) as CyrerioForm).SettingValue(SelectionFont_GetHeight(startMemo, lastMemo), Max(list), false);
                         break;
                     }
                     else if (i == list.Count - 1 && list[0] == list[i])
                     {
                         if (Multiple_Spaced(rtf))
                         {
-                            (((Parent as CtrlLayersView).Parent) as CyrerioForm).SettingValue(SelectionFont_GetHeight(startMemo, lasttMemo), list[0], false);
+                            (((Parent as CtrlLayersView).Parent) as CyrerioForm).SettingValue(SelectionFont_GetHeight(startMemo, lastMemo), list[0], false);
                         }
                         else
-                            (((Parent as CtrlLayersView).Parent) as CyrerioForm).SettingValue(SelectionFont_GetHeight(startMemo, lasttMemo), list[0], true);
+                            (((Parent as CtrlLayersView).Parent) as CyrerioForm).SettingValue(SelectionFont_GetHeight(startMemo, lastMemo), list[0], true);
                     }
                     
                 }
@@ -764,12 +764,12 @@ namespace Cyrerio.Application.View
             else
             {
                 if(Multiple_Spaced(rtf))
-                    (((Parent as CtrlLayersView).Parent) as CyrerioForm).SettingValue(SelectionFont_GetHeight(startMemo, lasttMemo), Get_SpacingValue(rtf), false);
+                    (((Parent as CtrlLayersView).Parent) as CyrerioForm).SettingValue(SelectionFont_GetHeight(startMemo, lastMemo), Get_SpacingValue(rtf), false);
                 else
-                    (((Parent as CtrlLayersView).Parent) as CyrerioForm).SettingValue(SelectionFont_GetHeight(startMemo, lasttMemo), Get_SpacingValue(rtf), true);
+                    (((Parent as CtrlLayersView).Parent) as CyrerioForm).SettingValue(SelectionFont_GetHeight(startMemo, lastMemo), Get_SpacingValue(rtf), true);
             }
 
-            Select(startMemo, lasttMemo - startMemo);
+            Select(startMemo, lastMemo - startMemo);
         }
 
         /// <summary>
@@ -782,7 +782,7 @@ namespace Cyrerio.Application.View
             if(SelectionFont == null)
             {
                 int size = 0;
-                int temp = 0;
+                int largestIndex = 0;
                 int height = 0;
                 for (int i = startIndex; i < lastIndex; i++)
                 {
@@ -791,11 +791,11 @@ namespace Cyrerio.Application.View
                     if (size < Convert.ToInt32(SelectionFont.SizeInPoints))
                     {
                         size = Convert.ToInt32(SelectionFont.SizeInPoints);
-                        temp = i;
+                        largestIndex = i;
                     }
                 }
 
-                Select(temp, 1);
+                Select(largestIndex, 1);
                 height = SelectionFont.Height;
                 Select(startIndex, lastIndex - startIndex);
                 return height;
@@ -832,30 +832,30 @@ namespace Cyrerio.Application.View
         /// </summary>
         private int Get_SpacingValue(string rtf)
         {
-            string str = "sl";
-            if (rtf.Contains(str))
+            string controlWord = "sl";
+            if (rtf.Contains(controlWord))
             {
                 int result;
-                int number_AfterStr = rtf.IndexOf(str, 1) + str.Length;
+                int number_AfterWord = rtf.IndexOf(controlWord, 1) + controlWord.Length;
                 int numberCount = 0;
                 // An exact spacing is written negative, so its minus sign is skipped before the
                 // digits are read. An "at least" or multiple spacing starts right after "sl".
-                if (!Multiple_Spaced(rtf) && rtf[number_AfterStr] == '-') number_AfterStr++;
-                int temp = number_AfterStr;
+                if (!Multiple_Spaced(rtf) && rtf[number_AfterWord] == '-') number_AfterWord++;
+                int digitIndex = number_AfterWord;
 
-                while (Regex.IsMatch(rtf[temp].ToString(),"[0-9]")) // 숫자 체크
+                while (Regex.IsMatch(rtf[digitIndex].ToString(),"[0-9]")) // 숫자 체크
                 {
                     numberCount++;
-                    temp++;
+                    digitIndex++;
                 }
                 
                 try
                 {
-                    result = int.Parse(rtf.Substring(number_AfterStr, numberCount));
+                    result = int.Parse(rtf.Substring(number_AfterWord, numberCount));
                 }
                 catch (Exception e)
                 {
-                    App.MainLogger.RecordLog(LogLevel.ERROR, $"Failed Convert to Integer.{Environment.NewLine}(rtf.SubString = {rtf.Substring(number_AfterStr, numberCount)})", e);
+                    App.MainLogger.RecordLog(LogLevel.ERROR, $"Failed Convert to Integer.{Environment.NewLine}(rtf.SubString = {rtf.Substring(number_AfterWord, numberCount)})", e);
                     return -1;
                 }
                     
@@ -882,10 +882,10 @@ namespace Cyrerio.Application.View
         /// </summary>
         public bool Multiple_Spaced(string rtf)
         {
-            string str = "slmult";
-            if (rtf.Contains(str))
+            string controlWord = "slmult";
+            if (rtf.Contains(controlWord))
             {
-                if (rtf[rtf.IndexOf(str, 1) + str.Length] == '1') // 배수 설정이면 true
+                if (rtf[rtf.IndexOf(controlWord, 1) + controlWord.Length] == '1') // 배수 설정이면 true
                     return true;
                 else // 고정값이면 false
                     return false;
@@ -904,12 +904,12 @@ namespace Cyrerio.Application.View
         /// <summary>
         /// Starts from 0, so an empty list or a list of -1 values yields 0.
         /// </summary>
-        private int Max(List<int> array)
+        private int Max(List<int> values)
         {
             int max = 0;
-            for (int i = 0; i < array.Count; i++)
+            for (int i = 0; i < values.Count; i++)
             {
-                max = Math.Max(max, array[i]);
+                max = Math.Max(max, values[i]);
             }
 
             return max;

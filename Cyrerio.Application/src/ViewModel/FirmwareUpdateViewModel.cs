@@ -47,11 +47,11 @@ namespace Cyrerio.Application.ViewModel
             {
                 using (JsonTextReader reader = new JsonTextReader(File.OpenText(Path.Combine(CyrerioSettings.TemporaryDirectory, FirmwareVesionFile))))
                 {
-                    JObject o2 = (JObject)JToken.ReadFrom(reader);
+                    JObject versions = (JObject)JToken.ReadFrom(reader);
 
                     // Each top-level property is one installer version whose value holds fileName,
                     // enforce and targetVersion.
-                    foreach (var prop in o2.Properties())
+                    foreach (var prop in versions.Properties())
                     {
                         JObject item = JObject.Parse(prop.Value.ToString());
                         string fileName = item["fileName"].ToString();
