@@ -9,7 +9,7 @@ using Xunit;
 namespace Cyrerio.Tests
 {
     /// <summary>
-    /// The rules of the models and helpers that the memo jobs rest on.
+    /// The rules of the models and helpers that the memo window rests on.
     /// </summary>
     public class ModelRuleTests
     {

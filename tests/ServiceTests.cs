@@ -11,7 +11,7 @@ using Xunit;
 namespace Cyrerio.Tests
 {
     /// <summary>
-    /// Analytics hits, the Dropbox upload and the library rules the jobs rest on.
+    /// Analytics hits, the Dropbox upload, and the rules of the shared library and the config file.
     /// </summary>
     public class ServiceTests
     {
